@@ -16,7 +16,7 @@ namespace File_Installer
         [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
         public void InitializeComponent()
         {
-            this.StartupUri = new System.Uri("MainWindow.xaml", System.UriKind.Relative);
+            this.StartupUri = new System.Uri("File_Installer_main.xaml", System.UriKind.Relative);
         }
         
         /// <summary>

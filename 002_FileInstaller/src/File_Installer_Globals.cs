@@ -27,7 +27,7 @@ namespace File_Installer
         /// <summary>
         /// Location where the security and installation data file will be stored.
         /// </summary>
-		private static string SecurityFileLocation = MainCDrive + @"HMSec.xml";
+		public static string SecurityFileLocation = MainCDrive + @"HMSec.xml";
         /// <summary>
         /// True once the security check has been passed.
         /// </summary>
@@ -92,6 +92,9 @@ namespace File_Installer
             {
                 // Each tick is one second, so with TimeoutCounter starting at 30 the user has
                 // about 30 seconds to complete the disclaimer.
+                // SecurityCheck calls this again on a first start; one handler keeps the ticks at
+                // one a second.
+                DisclaimerChecker.Tick -= DisclaimerChecker_Timer;
                 DisclaimerChecker.Tick += DisclaimerChecker_Timer;
                 DisclaimerChecker.Interval = new TimeSpan(0, 0, 1);
                 DisclaimerChecker.Start();

@@ -106,6 +106,7 @@ namespace File_Installer
 
                     string filename = System.IO.Path.GetFileName(SourcePath);
                     string destFile = MainDirectory + filename;
+                    File.Copy(SourcePath, destFile, true);
 
                     SourcePath = System.IO.Path.GetFileName(SourcePath);
                     i++;

@@ -17,7 +17,7 @@ using VeltaRo;
 using Disclaimer;
 using VeltaRo.Helpers;
 using ErrorDisplay;
-using ErrorDisplay.Installer;
+using static ErrorDisplay.Installer;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media.Imaging;
 using MaterialDesignThemes.Wpf;
@@ -1244,11 +1244,21 @@ namespace VeltaRo
             // Check Disclaimer
             if (Disclaimer_Globals.IsFirstTimeLogin)
             {
-                // The window stays hidden until the disclaimer is completed; CheckCleared makes it
-                // visible again.
+                // The window stays hidden until the disclaimer is completed; closing the terms
+                // window after accepting runs CheckCleared, which makes it visible again.
                 if (Disclaimer_Globals.CompletedDisclaimer == false)
                 {
                     VeltaRo_Main.Visibility = Visibility.Hidden;
+                    foreach (Disclaimer.MainWindow TermsWindow in Application.Current.Windows.OfType<Disclaimer.MainWindow>())
+                    {
+                        TermsWindow.Closed += (ClosedSender, ClosedArgs) =>
+                        {
+                            if (Disclaimer_Globals.CompletedDisclaimer)
+                            {
+                                CheckCleared();
+                            }
+                        };
+                    }
                 }
             }
             // No First Time Login Creation.
@@ -3004,7 +3014,7 @@ namespace VeltaRo
             }
 
             // No Readme Files can be found => Just to add no readmefile used in case
-            ErrorDisplayGlobals.IQ = InstallerQuestions.NoReadMeNeeded;
+            ErrorDisplayGlobals.IQ = InstallerQuestions.NoQuestion;
 
             // Only a found readme with extracted instruction lines reaches the keyword vote.
             // Otherwise IQ stays NoReadMeNeeded.
@@ -3051,19 +3061,19 @@ namespace VeltaRo
                 if (MainPercentage > PluginPercentage && MainPercentage > CalloutPercentage)
                 {
                     smartThinker = SmartInstallerThinker.MainGTAVDirectory;
-                    ErrorDisplayGlobals.IQ = InstallerQuestions.InstallGTAVMainDirectoryQuestion;
+                    ErrorDisplayGlobals.IQ = InstallerQuestions.ChangeToMainModFolder;
                     ErrorDisplayGlobals.InstallerLocation = VeltaRo_Globals.GetCurrentGTAVDirectory;
                 }
                 else if (PluginPercentage > MainPercentage && PluginPercentage > CalloutPercentage)
                 {
                     smartThinker = SmartInstallerThinker.PluginDirectory;
-                    ErrorDisplayGlobals.IQ = InstallerQuestions.InstallPluginMainDirectoryQuestion;
+                    ErrorDisplayGlobals.IQ = InstallerQuestions.ChangeToPluginFolder;
                     ErrorDisplayGlobals.InstallerLocation = VeltaRo_Globals.RagePluginHookPluginsDirectory;
                 }
                 else if (CalloutPercentage > MainPercentage && CalloutPercentage > PluginPercentage)
                 {
                     smartThinker = SmartInstallerThinker.CalloutDirectory;
-                    ErrorDisplayGlobals.IQ = InstallerQuestions.InstallCalloutMainDirectoryQuestion;
+                    ErrorDisplayGlobals.IQ = InstallerQuestions.ChangeToCalloutFolder;
                     ErrorDisplayGlobals.InstallerLocation = VeltaRo_Globals.LSPDFRCalloutDirectory;
                 }
 
