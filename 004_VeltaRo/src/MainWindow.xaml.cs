@@ -668,10 +668,10 @@ namespace VeltaRo
                                         OtherFiles++;
                                     }
                                     // Create Extracted File Location
-                                    string extractPath = System.IO.Path.GetFullPath(System.IO.Path.Combine(VeltaRo_Globals.GetCurrentGTAVDirectory, entry.FullName));
+                                    string extractPath = System.IO.Path.GetFullPath(System.IO.Path.Combine(WhichFolderToInstallTo, entry.FullName));
                                     //Create Directory if Needed.
                                     string[] Test = extractPath.Split('\\');
-                                    // Entries land under GetCurrentGTAVDirectory at their path
+                                    // Entries land under WhichFolderToInstallTo at their path
                                     // inside the dropped folder; GetFullPath turns the zip
                                     // separators into backslashes. The loop below then creates
                                     // each parent in turn. For "C:\Games\GTA\mods\a.dll" it checks
@@ -769,6 +769,16 @@ namespace VeltaRo
                                 MessageBox.Show(ListFiles.ToString());
                                 ListFiles.Clear();
                             }
+
+                            // The readme pass starts in the dropped folder, which is also the
+                            // source InstallMod copies from into WhichFolderToInstallTo. Each drop
+                            // waits the full count with no earlier answer standing.
+                            SmartInstallerReadMeChecker = file;
+                            GetModFolderCurrentToInstall.Add(file);
+                            GetModToInstall.Add(WhichFolderToInstallTo);
+                            SmartInstallerControlTimerTimeout = 30;
+                            ErrorDisplayGlobals.DidDirectoryChange = false;
+                            SmartInstaller();
                         }
                     }
                     // End of Foreach Files
@@ -3125,7 +3135,8 @@ namespace VeltaRo
                 DisplayMessage();
 
                 SmartCheckerVerified = true;
-                
+                // The answer is waited for; SmartInstallControl_Timer runs InstallMod at the end.
+                SmartInstallerControlTimer.Start();
             }
             else
             {
@@ -3755,6 +3766,11 @@ namespace VeltaRo
                 {
                     MessageBox.Show("Directory Has Changed");
                     SmartInstallerControlTimerTimeout = 0;
+                    // Accepting installs into the folder the question named.
+                    for (int ModIndex = 0; ModIndex < GetModToInstall.Count; ModIndex++)
+                    {
+                        GetModToInstall[ModIndex] = ErrorDisplayGlobals.InstallerLocation;
+                    }
                 }
 
             }
@@ -3948,7 +3964,8 @@ namespace VeltaRo
 
         private void CreateXmlReadXaml()
         {
-            DateInstalled.Content = ReadXmlChildrenInstalls[0];
+            // Entry 0 is the empty text of the <InstalledFiles> line; the date is entry 1.
+            DateInstalled.Content = ReadXmlChildrenInstalls[1];
             String WordImpossiblityComp = "";
             int WordCounter = 0;
             foreach (String NodeName in ReadXmlParentInstalls)
@@ -3985,7 +4002,9 @@ namespace VeltaRo
 
                     int Index = 0;
                     int Index2 = 0;
-                    String HeadName = "";
+                    // A record holds each folder as the text of parent CounterLimit2, which is entry
+                    // 2 * CounterLimit2 - 1 of ReadXmlChildrenInstalls; it heads the folder's labels.
+                    String HeadName = ReadXmlChildrenInstalls[2 * CounterLimit2 - 1];
                     foreach (String Item in SplitterTest)
                     {
                         Index++;
