@@ -60,7 +60,8 @@ namespace VeltaRo.Helpers
             {
                 return null;
             }
-            return Path.GetDirectoryName(ReadMeSearchPath.TrimEnd('\\', '/'));
+            DirectoryInfo Parent = new DirectoryInfo(ReadMeSearchPath).Parent;
+            return Parent == null ? null : Parent.FullName;
         }
 
         /// <summary>
