@@ -332,7 +332,8 @@ namespace ErrorDisplay
 
         private void OkayBtn_Click(object sender, RoutedEventArgs e)
         {
-            if (ErrorDisplayGlobals.ErrorToDisplay.Length > 0)
+            // Okay moves on to the next queued message, and closes the window when none is left.
+            if (ErrorDisplayGlobals.QueueList.Count > 0)
             {
                 // This is cleared before taking the next entry, so the next message is a question
                 // only if IsInstallNotificationQueue supplies true.
