@@ -3027,7 +3027,7 @@ namespace VeltaRo
             ErrorDisplayGlobals.IQ = InstallerQuestions.NoQuestion;
 
             // Only a found readme with extracted instruction lines reaches the keyword vote.
-            // Otherwise IQ stays NoReadMeNeeded.
+            // Otherwise IQ stays NoQuestion.
             if (InstructionList.Count > 0 && ReadMeFileFound)
             {
                 // Display Current Return of Action.
@@ -3067,7 +3067,7 @@ namespace VeltaRo
                 float CalloutPercentage = ICantDoMathHelper.Percentage(PercentSearch, CalloutModCounter, ListCount);
 
                 // The comparisons are strict. On a tie no branch runs, so smartThinker keeps its
-                // previous value and IQ stays NoReadMeNeeded.
+                // previous value and IQ stays NoQuestion.
                 if (MainPercentage > PluginPercentage && MainPercentage > CalloutPercentage)
                 {
                     smartThinker = SmartInstallerThinker.MainGTAVDirectory;
