@@ -1107,6 +1107,7 @@ namespace VeltaRo
                 VeltaRo_Globals.SettingTheVariables();
                 
                 // 500 ms ticks, so InternetPing_Timer flips the blink flag twice a second.
+                InternetPing.Tick -= InternetPing_Timer;
                 InternetPing.Tick += new EventHandler(InternetPing_Timer);
                 InternetPing.Interval = new TimeSpan(0, 0, 0, 0, 500);
                 InternetPing.Start();
@@ -3905,6 +3906,8 @@ namespace VeltaRo
                 ReadXmlParentInstallsLines.Clear();
                 ReadXmlParentInstalls.Clear();
                 ReadXmlChildrenInstalls.Clear();
+                InstalledFiles.Children.Clear();
+                NumberOfParents.Clear();
                 // Folder and file name are joined without a separator, as in CreateInstallXMLFile,
                 // so RecentInstallationsLocation must end in one.
                 String XmlFile = VeltaRo_Globals.RecentInstallationsLocation + RecentInstalls.SelectedItem.ToString();
