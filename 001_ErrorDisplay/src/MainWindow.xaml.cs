@@ -41,8 +41,8 @@ namespace ErrorDisplay
 
         DispatcherTimer QueueChecker = new DispatcherTimer();
         /// <summary>
-        /// This is never reset. It counts down once per second, so the first queue check comes
-        /// about 31 seconds after the window is built, and then on every tick after that.
+        /// It counts down once per second and starts again after each queue check, so a notice
+        /// without buttons stays about 31 seconds before the next queued message or the close.
         /// </summary>
         int QueueCheckerseconds = 30;
 
@@ -264,10 +264,16 @@ namespace ErrorDisplay
         //Check For A Queue
         private void Queue_Timer(object sender, EventArgs e)
         {
-            // Once the count is at zero, every one-second tick shows the next queued message. If
-            // the queue is empty it closes the window, whatever is on screen.
+            // Once the count is at zero, a notice gives way to the next queued message, or the
+            // window closes when the queue is empty. An error or install question waits for its
+            // button.
             if (QueueCheckerseconds == 0 || QueueCheckerseconds < 0)
             {
+                if (ErrorDisplayGlobals.IsMessageError || ErrorDisplayGlobals.IsInstallNotification)
+                {
+                    return;
+                }
+                QueueCheckerseconds = 30;
                 if (ErrorDisplayGlobals.QueueList.Count > 0)
                 {
                     QueueUpdater();
@@ -350,8 +356,12 @@ namespace ErrorDisplay
 
         private void DisplayWindow_Unloaded(object sender, RoutedEventArgs e)
         {
-            // The busy flag is cleared whenever the window unloads, whichever path closed it.
+            // The busy flag is cleared whenever the window unloads, whichever path closed it, and
+            // the timers stop so a closed window takes no more queued messages.
             ErrorDisplayGlobals.CurrentlyDisplaying = false;
+            ShutdownTimer.Stop();
+            NotifyOffTimer.Stop();
+            QueueChecker.Stop();
         }
 
         private void AcceptBtn_Click(object sender, RoutedEventArgs e)
