@@ -116,6 +116,7 @@ namespace File_Installer
         /// </summary>
         public static void StartShutdown()
         {
+            ShutdownTimer.Tick -= Shutdown_Timer;
             ShutdownTimer.Tick += Shutdown_Timer;
             ShutdownTimer.Interval = new TimeSpan(0, 0, 1);
             ShutdownTimer.Start();
@@ -184,6 +185,8 @@ namespace File_Installer
                     DisplayError = new ErrorDisplay.MainWindow();
                     DisplayError.LabelContent();
                     
+                    // One handler, however many ticks pass here, keeps the count at one a second.
+                    ShutdownTimer.Tick -= Shutdown_Timer;
                     ShutdownTimer.Tick += Shutdown_Timer;
                     ShutdownTimer.Interval = new TimeSpan(0, 0, 1);
                     ShutdownTimer.Start();
@@ -198,13 +201,16 @@ namespace File_Installer
         /// <param name="e"></param>
         private static void Shutdown_Timer(object sender, EventArgs e)
         {
-            // The loop empties ShutdownCounter within one tick, so shutdown happens on the first
-            // tick, about one second after the timer starts.
-            while (ShutdownCounter > 0)
+            // Each tick takes one from ShutdownCounter, so shutdown happens on the sixth tick,
+            // about six seconds after the timer starts.
+            if (ShutdownCounter > 0)
             {
                 ShutdownCounter--;
             }
-            Application.Current.Shutdown();
+            if (ShutdownCounter <= 0)
+            {
+                Application.Current.Shutdown();
+            }
         }
         /// <summary>
         /// This is true only when the current Windows identity is in the built-in Administrators

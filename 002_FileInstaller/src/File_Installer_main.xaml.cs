@@ -49,7 +49,11 @@ namespace File_Installer
                 ShutdownTimer.Interval = new TimeSpan(0, 0, 1);
                 ShutdownTimer.Start();
             }
-            
+            else
+            {
+                // The main tool owns the mutex; this handle was only needed for the check.
+                mutex.Dispose();
+            }
         }
 
         private void Canvas_DragOver(object sender, DragEventArgs e)
