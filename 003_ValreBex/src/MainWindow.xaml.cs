@@ -117,7 +117,7 @@ namespace ValreBex
                     if (System.IO.Directory.Exists(folderLocation2))
                     {
                         HMInstaller_Globals.DesiredInstallLocation = InstallLocation.Text;
-                       
+                        NextSelection.IsEnabled = true;
                     }
                     else
                     { 
@@ -300,6 +300,10 @@ namespace ValreBex
                     if (System.IO.Directory.Exists(folderLocation2))
                     {
                         HMInstaller_Globals.DesiredInstallLocation = InstallLocation.Text;
+                        General.Visibility = Visibility.Hidden;
+                        TermsAndConditions.Visibility = Visibility.Visible;
+                        SelectLocation.Background = System.Windows.Media.Brushes.Black;
+                        Terms.Background = System.Windows.Media.Brushes.White;
                         CurrentStage = Stages.AgreetoTerms;
                         if (!Convert.ToBoolean(AgreeToTerms.IsChecked))
                         {
@@ -330,7 +334,7 @@ namespace ValreBex
         private void InstallLocation_TextChanged(object sender, TextChangedEventArgs e)
         {
            // Runs on every change, including each keystroke and the programmatic set at startup.
-           // Every text whose parent folder does not exist shows the message.
+           // As with Browse, Next is enabled only while the parent folder exists.
            if(InstallLocation.Text != null && InstallLocation.Text != "")
             {
                 string folderLocation2 = InstallLocation.Text.Replace("Brinotia Modder\\", "");
@@ -338,6 +342,7 @@ namespace ValreBex
                 if (System.IO.Directory.Exists(folderLocation2))
                 {
                     HMInstaller_Globals.DesiredInstallLocation = InstallLocation.Text;
+                    NextSelection.IsEnabled = true;
                     if (!Convert.ToBoolean(AgreeToTerms.IsChecked))
                     {
                         NextProgramLocations.IsEnabled = false;
@@ -354,12 +359,12 @@ namespace ValreBex
                 }
                 else
                 {
-                    MessageBox.Show("You need to enter a valid location for Install");                    
+                    NextSelection.IsEnabled = false;
                 }
             }
            else
             {
-
+                NextSelection.IsEnabled = false;
             }
 
         }
@@ -473,11 +478,12 @@ namespace ValreBex
                     VerifyFiles.Background = System.Windows.Media.Brushes.Black;
                 }
             }
-            catch(Exception)
+            catch(Exception ex)
             {
                 // Any failure ends here, including a missing source folder or a locked target
-                // file. Files copied before the failure stay in place.
+                // file, and is shown. Files copied before the failure stay in place.
                 CurrentStage = Stages.InstallNotSuccessful;
+                MessageBox.Show("Brinotia Modder could not be installed: " + ex.Message);
             }
 
         }
