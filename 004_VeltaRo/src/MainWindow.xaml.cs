@@ -121,10 +121,13 @@ namespace VeltaRo
         // This is used to keep track of most recent action by Smart Installer.
         private String LastXmlCreated = "";
         /// <summary>
-        /// Holds whichever named mutex was created last; both OneAtATime and DisplayMessage assign
-        /// it.
+        /// Holds the single-instance mutex that OneAtATime creates.
         /// </summary>
         private static Mutex mutex;
+        /// <summary>
+        /// The "ErrorDisplay" mutex, created by the first DisplayMessage and kept open after.
+        /// </summary>
+        private static Mutex ErrorDisplayMutex;
 
         // String List used to keep track of files that will be moved.
         List<string> TestFolderLocations = new List<string>();
@@ -922,7 +925,8 @@ namespace VeltaRo
             int XmlDirInstall = 0;
             foreach (string Mod in GetModToInstall)
             {
-                XmlElement root = (XmlElement)doc.SelectSingleNode("DirectoryInstall" + XmlDirInstall);
+                // The folders stand under the record's InstalledFiles root.
+                XmlElement root = (XmlElement)doc.SelectSingleNode("InstalledFiles/DirectoryInstall" + XmlDirInstall);
                 if (root != null)
                 {
                     if (root.ToString() != "")
@@ -946,6 +950,7 @@ namespace VeltaRo
                 IndexTest++;
                 XmlDirInstall++;
             }
+            doc.Save(CreateFilePath);
         }
 
         /// <summary>
@@ -1676,8 +1681,15 @@ namespace VeltaRo
                     break;
                 case "OpenIVStatusClick":
                     // Process.Start goes through the shell here, so a folder opens in Explorer and
-                    // an exe runs.
-                    Process.Start(VeltaRo_Globals.OpenIVLocation);
+                    // an exe runs. A folder that is not there is reported instead.
+                    if (Directory.Exists(VeltaRo_Globals.OpenIVLocation))
+                    {
+                        Process.Start(VeltaRo_Globals.OpenIVLocation);
+                    }
+                    else
+                    {
+                        VeltaRo_Globals.ErrorMessage = "OpenIV is not working. Please fix before trying to open.";
+                    }
                     break;
                 case "RagePluginHookStatusClick":
                     if (VeltaRo_Globals.RPHErrorCode == 4)
@@ -1690,7 +1702,7 @@ namespace VeltaRo
                         Directory.SetCurrentDirectory(RPHLocation);
                         Process.Start(VeltaRo_Globals.RPHExeLocation);
                     }
-                    else if (RetryOpen > 0)
+                    else if (RetryOpen > 0 && File.Exists(VeltaRo_Globals.RPHExeLocation))
                     {
                         string RPHLocation = VeltaRo_Globals.RPHExeLocation.Replace("RAGEPluginHook.exe", "");
                         Directory.SetCurrentDirectory(RPHLocation);
@@ -1700,7 +1712,8 @@ namespace VeltaRo
                     else
                     {
                         // When the file check failed, the first click only reports it. The next
-                        // click then launches anyway and resets RetryOpen, which is static.
+                        // click then launches anyway when the exe is there and resets RetryOpen,
+                        // which is static; with no exe every click reports it.
                         VeltaRo_Globals.ErrorMessage = "RagePluginHook is not working. Please fix before trying to open.";
                         RetryOpen = RetryOpen + 1;
                     }
@@ -1962,7 +1975,7 @@ namespace VeltaRo
             // The else-if order decides the code: missing files first, then a location of "N/A",
             // then exe present with nothing missing. When none of these applies, the earlier code
             // is kept.
-            if (VeltaRo_Globals.GTAVStatus == false || VeltaRo_Globals.GTAVFound)
+            if (VeltaRo_Globals.GTAVStatus == false || !VeltaRo_Globals.GTAVFound)
             {
                 if (VeltaRo_Globals.MissingFiles.Count > 0)
                 {
@@ -2426,9 +2439,10 @@ namespace VeltaRo
             // ScriptHookV
             if (VeltaRo_Globals.ScriptHookVStatus == false)
             {
+                // Code 1 is a missing required file, so it fails like the rest.
                 if (VeltaRo_Globals.ScriptHookVErrorCode == 1)
                 {
-                    MainGameStatusBorder3.BorderBrush = Brushes.LimeGreen;
+                    MainGameStatusBorder3.BorderBrush = Brushes.Red;
                 }
                 else
                 {
@@ -2813,6 +2827,7 @@ namespace VeltaRo
                     Grid.SetColumn(CalloutGrid, 1);
 
                     CalloutStackPanel.Children.Add(TestGrid);
+                    CurrentNumber++;
                 }
 
                 if (CurrentNumber != 0)
@@ -2880,7 +2895,7 @@ namespace VeltaRo
             }
             if (VeltaRo_Globals.ModInterFaceLabelName.Contains(".disable"))
             {
-                VeltaRo_Globals.ModInterFaceLabelName = ContentLabelName.Replace(".disable", "");
+                VeltaRo_Globals.ModInterFaceLabelName = VeltaRo_Globals.ModInterFaceLabelName.Replace(".disable", "");
             }
 
             ModInterface NewMod = new ModInterface();
@@ -3605,10 +3620,13 @@ namespace VeltaRo
                 DataString.Clear();
                 Folders = null;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 InstallStatus = SmartInstallerStatus.StatusError;
                 ReturnInstallerStatus();
+                // The cause goes to the log; files copied before the failure stay.
+                VeltaRo_Globals.GetException = ex.ToString();
+                VeltaRo_Globals.Logger();
             }
         }
 
@@ -3857,8 +3875,11 @@ namespace VeltaRo
 
         private void DisplayMessage()
         {
-            bool isNewInstance;
-            mutex = new Mutex(true, "ErrorDisplay", out isNewInstance);
+            bool isNewInstance = false;
+            if (ErrorDisplayMutex == null)
+            {
+                ErrorDisplayMutex = new Mutex(true, "ErrorDisplay", out isNewInstance);
+            }
 
             // A new ErrorDisplay window opens when the named mutex was just created or no window
             // is flagged as showing, and the flag is then set. Nothing here clears the flag.
@@ -4005,9 +4026,10 @@ namespace VeltaRo
 
                     int Index = 0;
                     int Index2 = 0;
-                    // A record holds each folder as the text of parent CounterLimit2, which is entry
-                    // 2 * CounterLimit2 - 1 of ReadXmlChildrenInstalls; it heads the folder's labels.
-                    String HeadName = ReadXmlChildrenInstalls[2 * CounterLimit2 - 1];
+                    // A record holds each folder as the text that follows the tag of parent
+                    // CounterLimit2, before any FileInstalled; it heads the folder's labels.
+                    String HeadName = ReadXmlParentInstallsLines.Where(Line => Line.Contains("<") && Line.Contains(">") && !Line.Contains("?"))
+                        .ElementAt(CounterLimit2).Split('>')[1].Split('<')[0];
                     foreach (String Item in SplitterTest)
                     {
                         Index++;

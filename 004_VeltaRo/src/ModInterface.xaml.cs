@@ -1252,7 +1252,8 @@ namespace VeltaRo
                 // KeyTextbox is the XAML column of primary keys, keyboard and controller.
                 foreach (TextBox ListUI in KeyTextbox.Children.OfType<TextBox>())
                 {
-                    textboxvalue = ListUI.Text + textboxvalue;
+                    // Each primary key is joined with the edited modifier alone.
+                    textboxvalue = ListUI.Text + UIElement.Text;
                     foreach (string UI in CheckerStrings)
                     {
                         if (textboxvalue == UI)
@@ -1401,9 +1402,9 @@ namespace VeltaRo
 
                 foreach (string ValidateIniFilesName in IntiFiles)
                 {
-                    // The whole path is split, not just the file name, so pieces from directory
-                    // names also take part in the match below.
-                    UpperCaseSplitter = ValidateIniFilesName;
+                    // Only the file name is split, so pieces of the folders, such as a drive
+                    // letter, take no part in the match below.
+                    UpperCaseSplitter = Path.GetFileName(ValidateIniFilesName);
                     SplitCase(Args);
                     // A name that yields a single piece, with no case or letter boundary, is never
                     // matched. SplitCase always assigns Args here; the null test only covers the
@@ -1422,9 +1423,8 @@ namespace VeltaRo
                                 // Each match overwrites GoodIniFile, so the last matching file in
                                 // GetFiles order is the one whose keys are read and later saved.
                                 GoodIniFile = ValidateIniFilesName;
-                                // A file is added once for each of its pieces that matches, and
-                                // its sections are collected again each time, so IniFileName and
-                                // GetSections can hold duplicates.
+                                // A file is added, and its sections collected, once: the first
+                                // matching piece ends the search of its pieces.
                                 IniFileName.Add(ValidateIniFilesName);
                                 string GrabFileAllText = File.ReadAllText(ValidateIniFilesName);
                                 // A section name is whatever sits between a '[' and the next ']':
@@ -1440,7 +1440,7 @@ namespace VeltaRo
                                         GetSections.Add(GetSectionToAdd);
                                     }
                                 }
-
+                                break;
 
                             }
                         }
@@ -1497,11 +1497,12 @@ namespace VeltaRo
                     IniFile IniFileData = new IniFile(GoodIniFile);
                     // Adds one count per entry in GetSections, in the same order. For sections
                     // [Main, Calls], with TalkKey and EndCallKey found in Main and Beat found in
-                    // Calls, the result is [2, 1].
+                    // Calls, the result is [2, 1]. A key name that several sections share is
+                    // counted once in each of them.
                     foreach (string SectionName in GetSections)
                     {
                         int KeyCount = 0;
-                        foreach (string KeyName in GetKeys)
+                        foreach (string KeyName in GetKeys.Distinct())
                         {
                             if (IniFileData.KeyExists(KeyName, SectionName))
                             {
@@ -1669,9 +1670,9 @@ namespace VeltaRo
                     int KeyValueChildCounter = 0;
                     foreach (string KeyValues in GetKeyValues)
                     {
-                        // The name is "TextBox" + panel index + position: panel 0, position 12
-                        // gives "TextBox012".
-                        string CreateTextBoxName = "TextBox" + DropDownIndex.ToString() + KeyValueChildCounter.ToString();
+                        // The name is "TextBox" + panel index + "_" + position: panel 0, position
+                        // 12 gives "TextBox0_12".
+                        string CreateTextBoxName = "TextBox" + DropDownIndex.ToString() + "_" + KeyValueChildCounter.ToString();
                         TextBox KeyValueTextBox = new TextBox()
                         {
                             Name = CreateTextBoxName,
@@ -1945,8 +1946,8 @@ namespace VeltaRo
             try
             {
                 TextBox UIName = sender as TextBox;
-                // Stripping "TextBox" leaves the panel index followed by the position: "TextBox03"
-                // gives "03".
+                // Stripping "TextBox" leaves the panel index and the position: "TextBox0_3" gives
+                // "0_3".
                 string PluginWell = UIName.Name.Replace("TextBox", "");
 
                 // Kept for ResetSaveButton, which resets the panel of the last edited box.
@@ -1955,9 +1956,8 @@ namespace VeltaRo
                 foreach (StackPanel UI2 in PluginIniFileViewer.Children)
                 {
                     string GetStackPanelName = UI2.Name.Replace("Extension", "");
-                    // Only the first character is taken as the panel index, so this matches panels
-                    // 0 to 9; panel 12 would be read as panel 1.
-                    if (GetStackPanelName == PluginWell.Substring(0, 1))
+                    // The panel index is the part before "_".
+                    if (GetStackPanelName == PluginWell.Split('_')[0])
                     {
                         foreach (StackPanel UI in UI2.Children)
                         {
@@ -2051,6 +2051,8 @@ namespace VeltaRo
             try
             {
                 Button SaveButton = sender as Button;
+                // Each save starts unsaved, so its message and error text speak of this save only.
+                UpdateIniCompletedSuccessfully = false;
                 // The suffix after "SaveButton" is the panel index given by CreateINIFileSetup:
                 // "SaveButton1" gives "1", which is matched against "Extension1".
                 string GetSaveButtonName = SaveButton.Name.Replace("SaveButton", "");
@@ -2082,48 +2084,37 @@ namespace VeltaRo
                                         while (IndexSectionNum < GetSections.Count)
                                         {
                                             string Section = GetSections[IndexSectionNum];
-                                            // Number of keys KeyExists found in this section,
-                                            // minus one. Added to IndexSectionNum below, it picks
-                                            // the probe key for the section. With section counts
-                                            // [2, 1], section 0 has PreviousSectionKeys 1 and
-                                            // probes GetKeys[1].
-                                            int PreviousSectionKeys = System.Convert.ToInt32(GetAlignKeysSections[IndexSectionNum]) - 1;
                                             int ChildTextBoxCurrentChildIndex = 0;
-                                            // Every text box in the panel is visited once per
-                                            // section; the ChildTextBoxCurrentChildIndex test
-                                            // limits how many of them one section may write.
+                                            // Box n holds the value of GetKeys[n], and the keys
+                                            // come in section order, so each section goes on from
+                                            // the first box not yet written.
                                             foreach (TextBox WantedTextBox in UI.Children)
                                             {
-                                                int Indexage = PreviousSectionKeys + IndexSectionNum;
+                                                int Indexage = UI.Children.IndexOf(WantedTextBox);
                                                 string KeySearchedInline = GetKeys[Indexage];
                                                 // A section writes at most as many boxes as it has
-                                                // counted keys; once that many writes succeed, the
-                                                // remaining boxes are passed over for this section.
-                                                if (ChildTextBoxCurrentChildIndex < System.Convert.ToInt32(GetAlignKeysSections[IndexSectionNum]))
+                                                // counted keys; boxes of earlier sections and of
+                                                // later ones are passed over.
+                                                if (Indexage == NumOfChildrenTextBoxes && ChildTextBoxCurrentChildIndex < System.Convert.ToInt32(GetAlignKeysSections[IndexSectionNum]))
                                                 {
-                                                    // The write is gated on the probe key being present
-                                                    // in this section, so a section where KeyExists does
-                                                    // not find it writes nothing.
+                                                    // A key that is not in this section ends its
+                                                    // writes and is left for the next section.
                                                     if (IniFiles.KeyExists(KeySearchedInline, Section))
                                                     {
-                                                        // The key that receives the value comes from the
-                                                        // running NumOfChildrenTextBoxes, not from the probe
-                                                        // key. In a first section with two counted keys,
-                                                        // boxes 0 and 1 are written to GetKeys[0] and
-                                                        // GetKeys[1].
-                                                        IniFiles.Write(GetKeys[NumOfChildrenTextBoxes], WantedTextBox.Text, Section);
+                                                        IniFiles.Write(KeySearchedInline, WantedTextBox.Text, Section);
                                                         ChildTextBoxCurrentChildIndex++;
-                                                        // Set on the first successful write. Nothing in this
-                                                        // window sets it back to false, so it stays true for
-                                                        // later saves and also decides which catch message
+                                                        // Set on the first successful write of this
+                                                        // save; it also decides which catch message
                                                         // appears.
                                                         UpdateIniCompletedSuccessfully = true;
+                                                        NumOfChildrenTextBoxes++;
                                                     }
-                                                    // Advances whether or not the write happened, and
-                                                    // carries over from one section to the next, so it
-                                                    // indexes GetKeys across the whole file rather than
-                                                    // within one section.
-                                                    NumOfChildrenTextBoxes++;
+                                                    else if (!GetSections.Any(SectionName => IniFiles.KeyExists(KeySearchedInline, SectionName)))
+                                                    {
+                                                        // A key outside every section, such as one
+                                                        // read from a comment, is passed over.
+                                                        NumOfChildrenTextBoxes++;
+                                                    }
                                                 }
                                             }
 
@@ -2229,9 +2220,8 @@ namespace VeltaRo
                 foreach (StackPanel UI in PluginIniFileViewer.Children)
                 {
                     string GetStackPanelName = UI.Name.Replace("Extension", "");
-                    // GetTextboxName is empty until a box has changed; Substring then throws and
-                    // the catch reports it.
-                    if (GetStackPanelName == GetTextboxName.Substring(0, 1))
+                    // GetTextboxName is empty until a box has changed, and then matches no panel.
+                    if (GetStackPanelName == GetTextboxName.Split('_')[0])
                     {
                         foreach (StackPanel UI2 in UI.Children)
                         {
