@@ -41,7 +41,7 @@ namespace ErrorDisplay
 
         DispatcherTimer QueueChecker = new DispatcherTimer();
         /// <summary>
-        /// It counts down once per second and starts again after each queue check, so a notice
+        /// It counts down once per second and starts again with each queued message, so a notice
         /// without buttons stays about 31 seconds before the next queued message or the close.
         /// </summary>
         int QueueCheckerseconds = 30;
@@ -273,7 +273,6 @@ namespace ErrorDisplay
                 {
                     return;
                 }
-                QueueCheckerseconds = 30;
                 if (ErrorDisplayGlobals.QueueList.Count > 0)
                 {
                     QueueUpdater();
@@ -292,8 +291,10 @@ namespace ErrorDisplay
         private void QueueUpdater()
         {
             // The countdown is stopped first so the previous notice's timer cannot close or
-            // advance the next message. LabelContent restarts it if needed.
+            // advance the next message. LabelContent restarts it if needed, and the queue check
+            // waits its full count again.
             NotifyOffTimer.Stop();
+            QueueCheckerseconds = 30;
 
             if (ErrorDisplayGlobals.QueueList.Count > 0)
             {
