@@ -185,11 +185,9 @@ namespace File_Installer
                     DisplayError = new ErrorDisplay.MainWindow();
                     DisplayError.LabelContent();
                     
-                    // One handler, however many ticks pass here, keeps the count at one a second.
-                    ShutdownTimer.Tick -= Shutdown_Timer;
-                    ShutdownTimer.Tick += Shutdown_Timer;
-                    ShutdownTimer.Interval = new TimeSpan(0, 0, 1);
-                    ShutdownTimer.Start();
+                    // StartShutdown keeps one handler, however many ticks pass here, so the
+                    // count stays at one a second.
+                    StartShutdown();
                 }
             }
 

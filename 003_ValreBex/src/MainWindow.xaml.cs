@@ -300,24 +300,8 @@ namespace ValreBex
                     if (System.IO.Directory.Exists(folderLocation2))
                     {
                         HMInstaller_Globals.DesiredInstallLocation = InstallLocation.Text;
-                        General.Visibility = Visibility.Hidden;
-                        TermsAndConditions.Visibility = Visibility.Visible;
-                        SelectLocation.Background = System.Windows.Media.Brushes.Black;
-                        Terms.Background = System.Windows.Media.Brushes.White;
-                        CurrentStage = Stages.AgreetoTerms;
-                        if (!Convert.ToBoolean(AgreeToTerms.IsChecked))
-                        {
-                            NextProgramLocations.IsEnabled = false;
-                        }
-                        else if (Convert.ToBoolean(AgreeToTerms.IsChecked))
-                        {
-                            NextProgramLocations.IsEnabled = true;
-                        }
-                        else
-                        {
-                            NextProgramLocations.IsEnabled = false;
-                        }
-
+                        // A valid location moves on to the terms step just as Next does.
+                        NextSelection_Click(sender, e);
                     }
                     else
                     {

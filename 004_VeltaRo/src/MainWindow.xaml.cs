@@ -4013,6 +4013,8 @@ namespace VeltaRo
             WordImpossiblityComp = "";
             int CounterLimit = 0;
             int CounterLimit2 = 0;
+            // The lines ReadInstallFilesXML took the parent names from, in the same order.
+            List<String> ParentLines = ReadXmlParentInstallsLines.Where(Line => Line.Contains("<") && Line.Contains(">") && !Line.Contains("?")).ToList();
             
             foreach (String AnotherName in ReadXmlParentInstalls)
             {
@@ -4028,8 +4030,7 @@ namespace VeltaRo
                     int Index2 = 0;
                     // A record holds each folder as the text that follows the tag of parent
                     // CounterLimit2, before any FileInstalled; it heads the folder's labels.
-                    String HeadName = ReadXmlParentInstallsLines.Where(Line => Line.Contains("<") && Line.Contains(">") && !Line.Contains("?"))
-                        .ElementAt(CounterLimit2).Split('>')[1].Split('<')[0];
+                    String HeadName = ParentLines[CounterLimit2].Split('>')[1].Split('<')[0];
                     foreach (String Item in SplitterTest)
                     {
                         Index++;
