@@ -5,7 +5,7 @@ using Xunit;
 namespace MRC.Tests
 {
     /// <summary>
-    /// Job 10: a callout's .ini keys are read, edited and saved through IniFile.
+    /// A callout's .ini keys are read, edited and saved through IniFile.
     /// </summary>
     public class IniFileTests
     {

@@ -4,7 +4,7 @@ using Xunit;
 namespace MRC.Tests
 {
     /// <summary>
-    /// Job 23: Verify finds each tool by its main file.
+    /// Verify finds each tool by its main file.
     /// </summary>
     public class InstallerTests
     {

@@ -9,7 +9,7 @@ using Xunit;
 namespace MRC.Tests
 {
     /// <summary>
-    /// Job 2: accepting the terms writes the security file, and a later start reads it and
+    /// Accepting the terms writes the security file, and a later start reads it and
     /// skips the terms window.
     /// </summary>
     public class SecurityCheckTests

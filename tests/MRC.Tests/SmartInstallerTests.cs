@@ -5,7 +5,7 @@ using Xunit;
 namespace MRC.Tests
 {
     /// <summary>
-    /// Job 11: without a readme in the dropped folder, SmartInstaller steps back at most two
+    /// Without a readme in the dropped folder, SmartInstaller steps back at most two
     /// parent folders.
     /// </summary>
     public class SmartInstallerTests
