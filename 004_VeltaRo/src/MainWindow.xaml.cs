@@ -1176,7 +1176,7 @@ namespace VeltaRo
                         if (File.Exists(VeltaRo_Globals.OpenIVExeLocation))
                         {
                             OpenIVVersion.Content = VeltaRo_Globals.OpenIVversion;
-                            OpenIVSupportedVersion.Content = VeltaRo_Globals.OpenISupportiveVversion;
+                            OpenIVSupportedVersion.Content = VeltaRo_Globals.OpenIVSupportedVersion;
                         }
                         else
                         {
@@ -1194,7 +1194,7 @@ namespace VeltaRo
                         if (File.Exists(VeltaRo_Globals.ScriptHookVExeLocation))
                         {
                             ScriptHookVVersion.Content = VeltaRo_Globals.ScriptHookVversion;
-                            ScriptHookVSupportedVersion.Content = VeltaRo_Globals.ScriptHookVSupportiveVversion;
+                            ScriptHookVSupportedVersion.Content = VeltaRo_Globals.ScriptHookVSupportedVersion;
                         }
                         else
                         {
@@ -2854,7 +2854,7 @@ namespace VeltaRo
                     break;
                 case "AssortedCallouts.dll":
                     VeltaRo_Globals.AssortedCalloutsSubClicked = true;
-                    VeltaRo_Globals.ModInterFaceLabelName = ContentLabelName.Replace(".dll", "");
+                    VeltaRo_Globals.ModInterfaceLabelName = ContentLabelName.Replace(".dll", "");
                     break;
                 case "BasicCallouts.dll":
                     VeltaRo_Globals.ErrorMessage = "This Feature is Coming Soon!";
@@ -2882,20 +2882,20 @@ namespace VeltaRo
                     break;
 
                 default:
-                    VeltaRo_Globals.ModInterFaceLabelName = ContentLabelName;
-                    VeltaRo_Globals.ModInterFaceLabelName = ContentLabelName.Replace(".dll", "");
+                    VeltaRo_Globals.ModInterfaceLabelName = ContentLabelName;
+                    VeltaRo_Globals.ModInterfaceLabelName = ContentLabelName.Replace(".dll", "");
                     break;
             }
             // Whatever the switch set, the label name is reset here from the button text, and
             // ModInterface opens for every button. "Traffic Policer.dll" gives "Traffic Policer".
-            VeltaRo_Globals.ModInterFaceLabelName = ContentLabelName;
-            if (VeltaRo_Globals.ModInterFaceLabelName.Contains(".dll"))
+            VeltaRo_Globals.ModInterfaceLabelName = ContentLabelName;
+            if (VeltaRo_Globals.ModInterfaceLabelName.Contains(".dll"))
             {
-                VeltaRo_Globals.ModInterFaceLabelName = ContentLabelName.Replace(".dll", "");
+                VeltaRo_Globals.ModInterfaceLabelName = ContentLabelName.Replace(".dll", "");
             }
-            if (VeltaRo_Globals.ModInterFaceLabelName.Contains(".disable"))
+            if (VeltaRo_Globals.ModInterfaceLabelName.Contains(".disable"))
             {
-                VeltaRo_Globals.ModInterFaceLabelName = VeltaRo_Globals.ModInterFaceLabelName.Replace(".disable", "");
+                VeltaRo_Globals.ModInterfaceLabelName = VeltaRo_Globals.ModInterfaceLabelName.Replace(".disable", "");
             }
 
             ModInterface NewMod = new ModInterface();

@@ -189,7 +189,7 @@ namespace VeltaRo
         /// <summary>
         /// Picks the screen from one-shot flags in VeltaRo_Globals. The first true flag wins,
         /// in the order LSPDFR, Spotlight, AssortedCallouts; with none set, the selection is
-        /// treated as another callout pack titled ModInterFaceLabelName.
+        /// treated as another callout pack titled ModInterfaceLabelName.
         /// </summary>
         private void PluginSelected()
         {
@@ -227,7 +227,7 @@ namespace VeltaRo
                 VeltaRo_Globals.ModInterfaceScreenCode = "Other";
                 // No flag is cleared on this path. The title must be set before TestSectionSearch
                 // for the same reason as above.
-                GetTitleName.Content = VeltaRo_Globals.ModInterFaceLabelName;
+                GetTitleName.Content = VeltaRo_Globals.ModInterfaceLabelName;
                 AssortedSubSelected.Visibility = Visibility.Visible;
                 TestSectionSearch();
             }
@@ -262,9 +262,9 @@ namespace VeltaRo
                         Status.Foreground = Brushes.Red;
                     }
 
-                    PossibleIssues.Content = VeltaRo_Globals.LSPDFRFPossibleIssues;
+                    PossibleIssues.Content = VeltaRo_Globals.LSPDFRPossibleIssues;
                     // Only the exact text "No Issues" shows green.
-                    if (VeltaRo_Globals.LSPDFRFPossibleIssues == "No Issues")
+                    if (VeltaRo_Globals.LSPDFRPossibleIssues == "No Issues")
                     {
                         PossibleIssues.Foreground = Brushes.LimeGreen;
                     }

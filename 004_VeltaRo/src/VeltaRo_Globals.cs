@@ -129,8 +129,8 @@ namespace VeltaRo
         /// </summary>
         public static string RPHSupportedVersion = "1.0.2060.0";
         public static string LSPDFRSupportedVersion = "1.0.2060.0";
-        public static string OpenISupportiveVversion = "1.0.2060.0";
-        public static string ScriptHookVSupportiveVversion = "1.0.2060.0";
+        public static string OpenIVSupportedVersion = "1.0.2060.0";
+        public static string ScriptHookVSupportedVersion = "1.0.2060.0";
 
         #endregion
 
@@ -147,13 +147,13 @@ namespace VeltaRo
         /// </summary>
         public static string[] Alphabet = Array.ConvertAll("abcdefghijklmnopqrstuvwxyzABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789".ToCharArray(), Letter => Letter.ToString());
 
-        public static string ModInterFaceLabelName = "";
+        public static string ModInterfaceLabelName = "";
         public static string ModInterfaceScreenCode = "";
         public static bool LSPDFRSubClicked = false;
         public static bool SpotlightSubClicked = false;
         public static bool AssortedCalloutsSubClicked = false;
         public static string LSPDFRFileStatus;
-        public static string LSPDFRFPossibleIssues;
+        public static string LSPDFRPossibleIssues;
         public static string AssortedFileStatus;
         public static string AssortedPossibleIssues;
 
@@ -425,7 +425,7 @@ namespace VeltaRo
         /// </summary>
         public static void CheckVersions()
         {
-            if (IsOlder(OpenISupportiveVversion, GTAVversion))
+            if (IsOlder(OpenIVSupportedVersion, GTAVversion))
             {
                 OpenIVErrorCode = 1;
                 OpenIVStatus = false;
@@ -435,7 +435,7 @@ namespace VeltaRo
                 RPHErrorCode = 1;
                 RagePluginHookStatus = false;
             }
-            if (IsOlder(ScriptHookVSupportiveVversion, GTAVversion))
+            if (IsOlder(ScriptHookVSupportedVersion, GTAVversion))
             {
                 ScriptHookVErrorCode = 2;
                 ScriptHookVStatus = false;

@@ -8,7 +8,7 @@ using Xunit;
 namespace MRC.Tests
 {
     /// <summary>
-    /// A made-up folder for one test, removed afterwards.
+    /// A temporary folder for one test, removed afterwards.
     /// </summary>
     public class TempFolder : IDisposable
     {
