@@ -48,7 +48,7 @@ namespace VeltaRo
         /// </summary>
         int SmartInstallerCleanUpTimeout = 10;
 
-        // Dispather for Smart Installer Abort
+        // Dispatcher for Smart Installer Abort
         readonly DispatcherTimer SmartInstallerTimeoutAbort = new DispatcherTimer();
         /// <summary>
         /// About 90 seconds of one-second ticks before a running install is reported as timed out.
@@ -67,8 +67,8 @@ namespace VeltaRo
         /// with GetModToInstall. InstallMod walks them together.
         /// </summary>
         List<string> GetModFolderCurrentToInstall = new List<string>();
-        List<string> GetModFileurrentToInstall = new List<string>();
-        List<int> GetNumberOffilesPerFolder = new List<int>();
+        List<string> GetModFileCurrentToInstall = new List<string>();
+        List<int> GetNumberOfFilesPerFolder = new List<int>();
         String WhichFolderToInstallTo = "";
 
         // Getting the contents of a Directory and Setting an Array of Folders in the Directory.
@@ -527,14 +527,14 @@ namespace VeltaRo
                 // Delay wait.
                 Thread.Sleep(50);
 
-                // Set Data Retreival.
+                // Set Data Retrieval.
                 InstallStatus = SmartInstallerStatus.StatusInstallerStart;
                 ReturnInstallerStatus();
 
                 // The timer starts before the checks below, so on an early return it keeps
                 // counting. After 90 one-second ticks it stops itself, and it reports a timeout
                 // only if the status is not one of the end states listed in
-                // SmartInstallTimeoutAbprt_Timer.
+                // SmartInstallTimeoutAbort_Timer.
                 SmartInstallerTimeoutAbort.Start();
 
 
@@ -560,8 +560,8 @@ namespace VeltaRo
                     // Clear Lists
                     GetModToInstall.Clear();
                     GetModFolderCurrentToInstall.Clear();
-                    GetNumberOffilesPerFolder.Clear();
-                    GetModFileurrentToInstall.Clear();
+                    GetNumberOfFilesPerFolder.Clear();
+                    GetModFileCurrentToInstall.Clear();
                     SmartCheckerVerified = false;
                     WhichFolderToInstallTo = "";
 
@@ -646,23 +646,23 @@ namespace VeltaRo
                                 foreach (ZipArchiveEntry entry in archive.Entries)
                                 {
                                     FilesExtractedToLocation.Add(entry.ToString());
-                                    string Files2 = entry.ToString();
+                                    string EntryName = entry.ToString();
                                     // The first match wins, and matching is a case-sensitive
                                     // substring test. "a.dll.config" counts as DLL, while "A.DLL"
                                     // counts as other.
-                                    if (Files2.Contains(".dll"))
+                                    if (EntryName.Contains(".dll"))
                                     {
                                         DLLFiles++;
                                     }
-                                    else if (Files2.Contains(".asi"))
+                                    else if (EntryName.Contains(".asi"))
                                     {
                                         ASIFiles++;
                                     }
-                                    else if (Files2.Contains(".ini"))
+                                    else if (EntryName.Contains(".ini"))
                                     {
                                         INIFiles++;
                                     }
-                                    else if (Files2.Contains(".wav"))
+                                    else if (EntryName.Contains(".wav"))
                                     {
                                         WAVFiles++;
                                     }
@@ -673,7 +673,7 @@ namespace VeltaRo
                                     // Create Extracted File Location
                                     string extractPath = System.IO.Path.GetFullPath(System.IO.Path.Combine(WhichFolderToInstallTo, entry.FullName));
                                     //Create Directory if Needed.
-                                    string[] Test = extractPath.Split('\\');
+                                    string[] PathParts = extractPath.Split('\\');
                                     // Entries land under WhichFolderToInstallTo at their path
                                     // inside the dropped folder; GetFullPath turns the zip
                                     // separators into backslashes. The loop below then creates
@@ -681,29 +681,29 @@ namespace VeltaRo
                                     // "C:\", "C:\Games\", "C:\Games\GTA\" and
                                     // "C:\Games\GTA\mods\". The last segment, the file name, is
                                     // never added.
-                                    int TestTwo = 0;
+                                    int PartIndex = 0;
                                     string FolderCreate = "";
-                                    foreach (string TestThree in Test)
+                                    foreach (string PathPart in PathParts)
                                     {
-                                        if (TestTwo < (Test.Length - 1))
+                                        if (PartIndex < (PathParts.Length - 1))
                                         {
                                             if (FolderCreate == "")
                                             {
-                                                FolderCreate = TestThree + "\\";
+                                                FolderCreate = PathPart + "\\";
                                             }
                                             else
                                             {
-                                                FolderCreate = FolderCreate + TestThree + "\\";
+                                                FolderCreate = FolderCreate + PathPart + "\\";
                                             }
                                         }
-                                        TestTwo++;
+                                        PartIndex++;
                                         if (!Directory.Exists(FolderCreate))
                                         {
                                             Directory.CreateDirectory(FolderCreate);
                                         }
                                     }
 
-                                    // Check ot see if Install File already exists. If so delete it.
+                                    // Check to see if Install File already exists. If so delete it.
                                     if (File.Exists(extractPath))
                                     {
                                         // ExtractToFile without the overwrite flag throws when the
@@ -834,7 +834,7 @@ namespace VeltaRo
             // name, so reinstalling the same mod keeps only the latest record.
             String XmlFileLocation = VeltaRo_Globals.RecentInstallationsLocation +
                 InstallXMLName.Replace(".dll", ".xml");
-            // LastXmlCreated is captured before the ".xml" suffix is appended; TestXMLCreate adds
+            // LastXmlCreated is captured before the ".xml" suffix is appended; AddInstalledFilesToXML adds
             // ".xml" itself.
             LastXmlCreated = XmlFileLocation;
             if (!XmlFileLocation.Contains(".xml"))
@@ -862,7 +862,7 @@ namespace VeltaRo
 
             writer.WriteEndDocument();
             writer.Close();
-            TestXMLCreate();
+            AddInstalledFilesToXML();
         }
 
         /// <summary>
@@ -885,17 +885,17 @@ namespace VeltaRo
 
             // Write Files That are being installed.
             int ModIndex = 0;
-            int CounterTest = 0;
+            int FileIndex = 0;
             int NumberOfFiles = 0;
             foreach (string Mod in GetModToInstall)
             {
                 int i = 0;
-                int NumberOfFolders = GetNumberOffilesPerFolder[ModIndex];
+                int FilesInFolder = GetNumberOfFilesPerFolder[ModIndex];
 
-                while (NumberOfFolders > i)
+                while (FilesInFolder > i)
                 {
-                    String GetFileName = GetModFileurrentToInstall[CounterTest];
-                    String[] SeperateCurrentFile = GetModFileurrentToInstall[CounterTest].Split('\\');
+                    String GetFileName = GetModFileCurrentToInstall[FileIndex];
+                    String[] SeperateCurrentFile = GetModFileCurrentToInstall[FileIndex].Split('\\');
                     int NumSF = SeperateCurrentFile.Length - 1;
                     String FileName = SeperateCurrentFile[NumSF];
                     writer.WriteStartElement(Mod);
@@ -904,13 +904,13 @@ namespace VeltaRo
 
                     NumberOfFiles++;
                     i++;
-                    CounterTest++;
+                    FileIndex++;
                 }
                 ModIndex++;
             }
         }
 
-        private void TestXMLCreate()
+        private void AddInstalledFilesToXML()
         {
             String CreateFilePath = LastXmlCreated + ".xml";
 
@@ -921,7 +921,7 @@ namespace VeltaRo
             XmlDocument doc = new XmlDocument();
             doc.Load(CreateFilePath);
 
-            int IndexTest = 0;
+            int ModIndex = 0;
             int XmlDirInstall = 0;
             foreach (string Mod in GetModToInstall)
             {
@@ -931,23 +931,23 @@ namespace VeltaRo
                 {
                     if (root.ToString() != "")
                     {
-                        int NumberOfFolders = GetNumberOffilesPerFolder[IndexTest];
-                        foreach (string Mods in GetModFileurrentToInstall)
+                        int FilesInFolder = GetNumberOfFilesPerFolder[ModIndex];
+                        foreach (string Mods in GetModFileCurrentToInstall)
                         {
                             if (Mods.Contains(Mod))
                             {
                                 // Create the FileInstalled element.
-                                XmlElement newBook = doc.CreateElement("FileInstalled");
+                                XmlElement FileInstalled = doc.CreateElement("FileInstalled");
 
-                                newBook.InnerText = Mods;
+                                FileInstalled.InnerText = Mods;
 
                                 // Add the new element to the end of the children of the root element.
-                                root.AppendChild(newBook);
+                                root.AppendChild(FileInstalled);
                             }
                         }
                     }
                 }
-                IndexTest++;
+                ModIndex++;
                 XmlDirInstall++;
             }
             doc.Save(CreateFilePath);
@@ -1056,7 +1056,7 @@ namespace VeltaRo
             SmartInstallerCleanUp.Tick += new EventHandler(SmartInstallCleanUp_Timer);
             SmartInstallerCleanUp.Interval = new TimeSpan(0, 0, 1);
 
-            SmartInstallerTimeoutAbort.Tick += new EventHandler(SmartInstallTimeoutAbprt_Timer);
+            SmartInstallerTimeoutAbort.Tick += new EventHandler(SmartInstallTimeoutAbort_Timer);
             SmartInstallerTimeoutAbort.Interval = new TimeSpan(0, 0, 1);
         }
 
@@ -1230,9 +1230,9 @@ namespace VeltaRo
                         VeltaRo_Globals.GetException = "First Time Login";
                         VeltaRo_Globals.Logger();
                         ErrorDisplayGlobals.ErrorToDisplay = "Please find all of your directories before starting.";
-                        var someWindow = new ErrorDisplay.MainWindow();
-                        someWindow.Show();
-                        someWindow.Focus();
+                        var DisplayWindow = new ErrorDisplay.MainWindow();
+                        DisplayWindow.Show();
+                        DisplayWindow.Focus();
                     }
                 }
             }
@@ -2501,7 +2501,6 @@ namespace VeltaRo
                 int CurrentNumber = 0;
                 foreach (string PluginName in VeltaRo_Globals.PluginNames)
                 {
-                    int TestVar = Convert.ToInt32(PluginName.Length * 10.5);
                     Label LabelContent = new Label()
                     {
                         Content = PluginName,
@@ -2551,19 +2550,18 @@ namespace VeltaRo
                         BorderThickness = new Thickness(3, 3, 3, 3)
                     };
 
-                    float BorderTestVar = Convert.ToInt32(PluginName.Length * 17.5);
                     Grid PluginGrid1 = new Grid()
                     {
                         Width = 400
                     };
 
-                    Grid TestGrid = new Grid()
+                    Grid RowGrid = new Grid()
                     {
                         Width = 800
                     };
                     
-                    TestGrid.ColumnDefinitions.Add(new ColumnDefinition());
-                    TestGrid.ColumnDefinitions.Add(new ColumnDefinition());
+                    RowGrid.ColumnDefinitions.Add(new ColumnDefinition());
+                    RowGrid.ColumnDefinitions.Add(new ColumnDefinition());
 
                     Grid PluginGrid = new Grid()
                     {
@@ -2643,13 +2641,13 @@ namespace VeltaRo
                     PluginGrid1.Children.Add(TransparentClick);
 
 
-                    TestGrid.Children.Add(PluginGrid1);
-                    TestGrid.Children.Add(PluginGrid);
+                    RowGrid.Children.Add(PluginGrid1);
+                    RowGrid.Children.Add(PluginGrid);
 
                     Grid.SetColumn(PluginGrid1, 0);
                     Grid.SetColumn(PluginGrid, 1);
 
-                    PluginStackPanel.Children.Add(TestGrid);
+                    PluginStackPanel.Children.Add(RowGrid);
                 }
             }
         }
@@ -2688,7 +2686,6 @@ namespace VeltaRo
                 int CurrentNumber = 0;
                 foreach (string CalloutName in VeltaRo_Globals.CalloutNames)
                 {
-                    int TestVar = Convert.ToInt32(CalloutName.Length * 10.5);
                     Label LabelContent = new Label()
                     {
                         Content = CalloutName,
@@ -2735,19 +2732,18 @@ namespace VeltaRo
                         BorderThickness = new Thickness(3, 3, 3, 3)
                     };
 
-                    float BorderTestVar = Convert.ToInt32(CalloutName.Length * 17.5);
                     Grid CalloutGrid1 = new Grid()
                     {
 
                         Width = 400
                     };
 
-                    Grid TestGrid = new Grid()
+                    Grid RowGrid = new Grid()
                     {
                         Width = 800
                     };
-                    TestGrid.ColumnDefinitions.Add(new ColumnDefinition());
-                    TestGrid.ColumnDefinitions.Add(new ColumnDefinition());
+                    RowGrid.ColumnDefinitions.Add(new ColumnDefinition());
+                    RowGrid.ColumnDefinitions.Add(new ColumnDefinition());
 
                     Grid CalloutGrid = new Grid()
                     {
@@ -2820,13 +2816,13 @@ namespace VeltaRo
                     CalloutGrid1.Children.Add(TransparentClick);
 
 
-                    TestGrid.Children.Add(CalloutGrid1);
-                    TestGrid.Children.Add(CalloutGrid);
+                    RowGrid.Children.Add(CalloutGrid1);
+                    RowGrid.Children.Add(CalloutGrid);
 
                     Grid.SetColumn(CalloutGrid1, 0);
                     Grid.SetColumn(CalloutGrid, 1);
 
-                    CalloutStackPanel.Children.Add(TestGrid);
+                    CalloutStackPanel.Children.Add(RowGrid);
                     CurrentNumber++;
                 }
 
@@ -2925,34 +2921,34 @@ namespace VeltaRo
             InstallStatus = SmartInstallerStatus.StatusSearchingReadMe;
             ReturnInstallerStatus();
 
-            foreach (string Dir in Files)
+            foreach (string FilePath in Files)
             {
-                string[] SplitDirectories = Dir.Split('\\');
+                string[] SplitDirectories = FilePath.Split('\\');
 
-                int Test = SplitDirectories.Length - 1;
+                int LastIndex = SplitDirectories.Length - 1;
 
-                string Getting = SplitDirectories[Test];
+                string FileName = SplitDirectories[LastIndex];
 
                 // Matching is case-sensitive: only names containing "ReadMe", "readMe", "readme"
                 // or "README" count.
-                if (Getting == "ReadMe.txt" ||
-                    Getting.Contains("ReadMe") || Getting.Contains("readMe") ||
-                    Getting.Contains("readme") || Getting.Contains("README"))
+                if (FileName == "ReadMe.txt" ||
+                    FileName.Contains("ReadMe") || FileName.Contains("readMe") ||
+                    FileName.Contains("readme") || FileName.Contains("README"))
                 {
                     ReadMeFileFound = true;
-                    string Scanning2 = File.ReadAllText(Dir);
-                    String[] spliteetysplitty = Getting.Split(new string[] { "Installation" }, StringSplitOptions.None);
+                    string ReadMeText = File.ReadAllText(FilePath);
+                    String[] InstallationSplit = FileName.Split(new string[] { "Installation" }, StringSplitOptions.None);
 
-                    if (spliteetysplitty.Length > 1)
+                    if (InstallationSplit.Length > 1)
                     {
                     }
                     else
                     {
-                        spliteetysplitty = Getting.Split(new string[] { "INSTALL" }, StringSplitOptions.None);
+                        InstallationSplit = FileName.Split(new string[] { "INSTALL" }, StringSplitOptions.None);
                     }
-                    int Test3 = spliteetysplitty.Length - 1;
+                    int LastPiece = InstallationSplit.Length - 1;
 
-                    string PluginName = spliteetysplitty[Test3];
+                    string PluginName = InstallationSplit[LastPiece];
 
                     if (SplitDirectories.Contains("Plugins"))
                     {
@@ -3176,20 +3172,20 @@ namespace VeltaRo
             {
                 foreach (string Dir in Directories)
                 {
-                    string[] Files2 = Directory.GetFiles(Dir);
+                    string[] SubFolderFiles = Directory.GetFiles(Dir);
 
-                    foreach (string Dir2 in Files2)
+                    foreach (string SubFolderFile in SubFolderFiles)
                     {
 
-                        string[] SplitDirectories = Dir2.Split('\\');
+                        string[] SplitDirectories = SubFolderFile.Split('\\');
 
-                        int Test = SplitDirectories.Length - 1;
+                        int LastIndex = SplitDirectories.Length - 1;
 
-                        string Getting = SplitDirectories[Test];
+                        string FileName = SplitDirectories[LastIndex];
 
-                        if (Getting == "ReadMe.txt" ||
-                            Getting.Contains("ReadMe") || Getting.Contains("readMe") ||
-                            Getting.Contains("readme") || Getting.Contains("README"))
+                        if (FileName == "ReadMe.txt" ||
+                            FileName.Contains("ReadMe") || FileName.Contains("readMe") ||
+                            FileName.Contains("readme") || FileName.Contains("README"))
                         {
                             ReadMeFileFound = true;
 
@@ -3200,7 +3196,7 @@ namespace VeltaRo
                             int InstallCounter = 0;
 
 
-                            using (StreamReader sr = new StreamReader(Dir2))
+                            using (StreamReader sr = new StreamReader(SubFolderFile))
                             {
                                 String line = "";
                                 while ((line = sr.ReadLine()) != null)
@@ -3278,12 +3274,12 @@ namespace VeltaRo
                             // it. The message boxes say which heading spelling the text contains.
                             if (ReadMeFileFound == true && InstructionList.Count < 1)
                             {
-                                String Scanning2 = File.ReadAllText(Dir2);
-                                if (Scanning2.Contains("Installation"))
+                                String ReadMeText = File.ReadAllText(SubFolderFile);
+                                if (ReadMeText.Contains("Installation"))
                                 {
                                     System.Windows.MessageBox.Show("Installation Instructions Found!");
                                 }
-                                else if (Scanning2.Contains("INSTALLATION"))
+                                else if (ReadMeText.Contains("INSTALLATION"))
                                 {
                                     System.Windows.MessageBox.Show("INSTALLATION Instructions Found!");
                                 }
@@ -3291,18 +3287,18 @@ namespace VeltaRo
                                 {
                                     System.Windows.MessageBox.Show("Installation Instructions Not Found!");
                                 }
-                                String[] spliteetysplitty = Getting.Split(new string[] { "Installation" }, StringSplitOptions.None);
+                                String[] InstallationSplit = FileName.Split(new string[] { "Installation" }, StringSplitOptions.None);
 
-                                if (spliteetysplitty.Length > 1)
+                                if (InstallationSplit.Length > 1)
                                 {
                                 }
                                 else
                                 {
-                                    spliteetysplitty = Getting.Split(new string[] { "INSTALLATION" }, StringSplitOptions.None);
+                                    InstallationSplit = FileName.Split(new string[] { "INSTALLATION" }, StringSplitOptions.None);
                                 }
-                                int Test3 = spliteetysplitty.Length - 1;
+                                int LastPiece = InstallationSplit.Length - 1;
 
-                                string PluginName = spliteetysplitty[Test3];
+                                string PluginName = InstallationSplit[LastPiece];
 
                                 if (SplitDirectories.Contains("Plugins"))
                                 {
@@ -3340,26 +3336,26 @@ namespace VeltaRo
         private void AutoDetectName()
         {
             //DLL
-            float Min = 0f;
-            Min = ICantDoMathHelper.Percentage(Min, DLLFiles, FilesMovedCounter);
+            float DLLPercentage = 0f;
+            DLLPercentage = ICantDoMathHelper.Percentage(DLLPercentage, DLLFiles, FilesMovedCounter);
             //ASI
-            float Min1 = 0f;
-            Min1 = ICantDoMathHelper.Percentage(Min1, DLLFiles, FilesMovedCounter);
+            float ASIPercentage = 0f;
+            ASIPercentage = ICantDoMathHelper.Percentage(ASIPercentage, DLLFiles, FilesMovedCounter);
             //INI
-            float Min2 = 0f;
-            Min2 = ICantDoMathHelper.Percentage(Min2, DLLFiles, FilesMovedCounter);
+            float INIPercentage = 0f;
+            INIPercentage = ICantDoMathHelper.Percentage(INIPercentage, DLLFiles, FilesMovedCounter);
 
             String LoadedExtension = "";
 
-            if (Min > Min1 && Min > Min2)
+            if (DLLPercentage > ASIPercentage && DLLPercentage > INIPercentage)
             {
                 LoadedExtension = "dll";
             }
-            else if (Min1 > Min && Min1 > Min2)
+            else if (ASIPercentage > DLLPercentage && ASIPercentage > INIPercentage)
             {
                 LoadedExtension = "asi";
             }
-            else if (Min2 > Min && Min2 > Min1)
+            else if (INIPercentage > DLLPercentage && INIPercentage > ASIPercentage)
             {
                 LoadedExtension = "ini";
             }
@@ -3381,11 +3377,11 @@ namespace VeltaRo
             {
                 string[] SplitDirectories = CheckingFile.Split('/');
 
-                int Test = SplitDirectories.Length - 1;
+                int LastIndex = SplitDirectories.Length - 1;
 
-                string Getting = SplitDirectories[Test];
+                string FileName = SplitDirectories[LastIndex];
 
-                string[] Splitter = Getting.Split('.');
+                string[] Splitter = FileName.Split('.');
 
                 IndexFinder = 0;
 
@@ -3406,7 +3402,7 @@ namespace VeltaRo
             }
 
             int CheckerNumber = 0;
-            int CheckerNumber2 = 0;
+            int BestIndex = 0;
             int CheckerNumberStored = 0;
             foreach (int S in ExtensionCounter)
             {
@@ -3415,19 +3411,19 @@ namespace VeltaRo
                 if (S > CheckerNumberStored)
                 {
                     CheckerNumberStored = S;
-                    CheckerNumber2 = CheckerNumber;
+                    BestIndex = CheckerNumber;
                 }
                 CheckerNumber = CheckerNumber + 1;
             }
 
             // Entries are split on '/', as zip entry names from Canvas_Drop. The name is the text
             // before the first dot, so "My.Mod.dll" gives "My".
-            string[] Splitting = FilesExtractedToLocation[CheckerNumber2].Split('/');
-            int test = Splitting.Length - 1;
-            string Something = Splitting[test];
-            string[] Something2 = Something.Split('.');
+            string[] Splitting = FilesExtractedToLocation[BestIndex].Split('/');
+            int LastPart = Splitting.Length - 1;
+            string DetectedFileName = Splitting[LastPart];
+            string[] NameParts = DetectedFileName.Split('.');
 
-            AutoDetectedName = Something2[0];
+            AutoDetectedName = NameParts[0];
         }
 
         #endregion
@@ -3452,16 +3448,12 @@ namespace VeltaRo
                 // Building Folders and Moving to Certain Folder
 
                 //Getting Files from Folder
-                // Counters for Done Moving.
-                int FilesMovingCounter = 0;
 
                 // End Getting Files from Folder
-                int TestCounter = 0;
-                int TestCounter1 = 0;
 
                 // For each source folder, every top-level file, not only .dll and .asi, is
-                // appended to GetModFileurrentToInstall, and that folder's file count goes to
-                // GetNumberOffilesPerFolder. The copy loop below walks the flat list with those
+                // appended to GetModFileCurrentToInstall, and that folder's file count goes to
+                // GetNumberOfFilesPerFolder. The copy loop below walks the flat list with those
                 // counts. Example: folders of 3 and 2 files give counts [3, 2], so destination 0
                 // takes entries 0–2 and destination 1 takes entries 3–4. GetModToInstall must list
                 // destinations in the same order as the source folders and have no more entries
@@ -3479,33 +3471,33 @@ namespace VeltaRo
                         if (ScanningFiles.Contains(".dll") || ScanningFiles.Contains(".asi"))
                         {
                             String[] Splitting = ScanningFiles.Split('\\');
-                            int testMath = Splitting.Length - 1;
-                            string GetIt = Splitting[testMath];
-                            String[] Splitting2 = GetIt.Split('.');
+                            int LastIndex = Splitting.Length - 1;
+                            string ScannedFileName = Splitting[LastIndex];
+                            String[] NameParts = ScannedFileName.Split('.');
                             String SplittingResult = "";
                             // Only the last extension is stripped: "My.Mod.dll" gives "My.Mod",
                             // "Mod.dll" gives "Mod", and "X.dll.disable" gives "X.dll". When
                             // several .dll or .asi files exist, the last one scanned names the
                             // record. With none, InstallXMLName keeps whatever an earlier install
                             // left in it.
-                            if (Splitting2.Length > 2)
+                            if (NameParts.Length > 2)
                             {
-                                int LastOne = Splitting2.Length - 1;
+                                int LastOne = NameParts.Length - 1;
                                 for (int i = 0; i < LastOne; i++)
                                 {
                                     if (SplittingResult != "")
                                     {
-                                        SplittingResult = SplittingResult + "." + Splitting2[i];
+                                        SplittingResult = SplittingResult + "." + NameParts[i];
                                     }
                                     else
                                     {
-                                        SplittingResult = Splitting2[i];
+                                        SplittingResult = NameParts[i];
                                     }
                                 }
                             }
                             else
                             {
-                                SplittingResult = Splitting2[0];
+                                SplittingResult = NameParts[0];
                             }
                             
                             if (SmartInstallerReadMeChecker.Contains(SplittingResult))
@@ -3518,28 +3510,26 @@ namespace VeltaRo
                             }
 
                         }
-                        GetModFileurrentToInstall.Add((ScanningFiles));
+                        GetModFileCurrentToInstall.Add(ScanningFiles);
                         FileCounter++;
                     }
 
-                    GetNumberOffilesPerFolder.Add(FileCounter);
-                    TestCounter = FileCounter;
-                    TestCounter1 = FileCounter;
+                    GetNumberOfFilesPerFolder.Add(FileCounter);
                 }
 
                 // Get Folder Needed
                 int ModIndex = 0;
-                int CounterTest = 0;
+                int FileIndex = 0;
                 int NumberOfFiles = 0;
                 foreach (string Mod in GetModToInstall)
                 {
                     int i = 0;
-                    int NumberOfFolders = GetNumberOffilesPerFolder[ModIndex];
+                    int FilesInFolder = GetNumberOfFilesPerFolder[ModIndex];
 
-                    while (NumberOfFolders > i)
+                    while (FilesInFolder > i)
                     {
-                        String GetFileName = GetModFileurrentToInstall[CounterTest];
-                        String[] SeperateCurrentFile = GetModFileurrentToInstall[CounterTest].Split('\\');
+                        String GetFileName = GetModFileCurrentToInstall[FileIndex];
+                        String[] SeperateCurrentFile = GetModFileCurrentToInstall[FileIndex].Split('\\');
                         int NumSF = SeperateCurrentFile.Length - 1;
                         String FileName = Mod + @"\" + SeperateCurrentFile[NumSF];
                         // The copy overwrites an existing file of the same name. Files copied
@@ -3548,11 +3538,11 @@ namespace VeltaRo
                         File.Copy(GetFileName, FileName, true);
                         NumberOfFiles++;
 
-                        String AddEntry = GetModFileurrentToInstall[i] + " belongs in " + Mod;
+                        String AddEntry = GetModFileCurrentToInstall[i] + " belongs in " + Mod;
                         DataString.Append(AddEntry);
                         DataString.AppendLine();
                         i++;
-                        CounterTest++;
+                        FileIndex++;
                     }
                     ModIndex++;
                 }
@@ -3748,8 +3738,8 @@ namespace VeltaRo
             }
             
             // Main Grid(1,1)
-            Grid TestGrid = new Grid();
-            Border TestBorder = new Border
+            Grid StatusGrid = new Grid();
+            Border StatusBorder = new Border
             {
                 CornerRadius = new CornerRadius(5),
                 BorderThickness = new Thickness(2),
@@ -3761,9 +3751,9 @@ namespace VeltaRo
                 FontSize = 16,
                 Foreground = Brushes.DodgerBlue,
             };
-            TestGrid.Children.Add(TestBorder);
-            TestGrid.Children.Add(InstallerLabel);
-            CurrentProcess.Items.Add(TestGrid);
+            StatusGrid.Children.Add(StatusBorder);
+            StatusGrid.Children.Add(InstallerLabel);
+            CurrentProcess.Items.Add(StatusGrid);
         }
 
         #endregion Smart Installer: Return Status per Step
@@ -3842,7 +3832,7 @@ namespace VeltaRo
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void SmartInstallTimeoutAbprt_Timer(object sender, EventArgs e)
+        private void SmartInstallTimeoutAbort_Timer(object sender, EventArgs e)
         {
             // After 90 one-second ticks, a timeout is reported unless the status is an end or
             // waiting state. The count is reset to 90 and the timer stops either way.
@@ -3887,9 +3877,9 @@ namespace VeltaRo
             if (isNewInstance == true || ErrorDisplayGlobals.CurrentlyDisplaying == false)
             {
                 ErrorDisplayGlobals.CurrentlyDisplaying = true;
-                var someWindow = new ErrorDisplay.MainWindow();
-                someWindow.Show();
-                someWindow.Focus();
+                var DisplayWindow = new ErrorDisplay.MainWindow();
+                DisplayWindow.Show();
+                DisplayWindow.Focus();
             }
         }
 
@@ -3910,10 +3900,10 @@ namespace VeltaRo
                 string[] Folders = Directory.GetFiles(VeltaRo_Globals.RecentInstallationsLocation);
                 foreach (String Folder in Folders)
                 {
-                    string[] Test = Folder.Split('\\');
-                    int Test2 = Test.Length - 1;
-                    String Test3 = Test[Test2];
-                    RecentInstalls.Items.Add(Test3);
+                    string[] PathParts = Folder.Split('\\');
+                    int LastIndex = PathParts.Length - 1;
+                    String FileName = PathParts[LastIndex];
+                    RecentInstalls.Items.Add(FileName);
                 }
             }
         }
@@ -3950,8 +3940,8 @@ namespace VeltaRo
                         // skipped, which drops the declaration.
                         if (line1.Contains("<") && line1.Contains(">") && !line1.Contains("?"))
                         {
-                            String[] TestingSplit = line1.Split('>');
-                            ReadXmlParentInstalls.Add(TestingSplit[0].Replace("<", ""));
+                            String[] TagSplit = line1.Split('>');
+                            ReadXmlParentInstalls.Add(TagSplit[0].Replace("<", ""));
                         }
                     }
 
@@ -3963,15 +3953,15 @@ namespace VeltaRo
                             // For the same line this adds "C:\Mods" and, from the closing tag, an
                             // empty string. A tag-only line such as "<InstalledFiles>" adds just
                             // an empty string.
-                            String[] TestingSplit = line1.Split('<');
-                            foreach (String Trimmed in TestingSplit)
+                            String[] TagSplit = line1.Split('<');
+                            foreach (String Trimmed in TagSplit)
                             {
                                 if (Trimmed != null && Trimmed != "")
                                 {
-                                    string[] TestingSplitter = Trimmed.Split('>');
-                                    if (TestingSplitter.Length > 1)
+                                    string[] TextSplit = Trimmed.Split('>');
+                                    if (TextSplit.Length > 1)
                                     {
-                                        ReadXmlChildrenInstalls.Add(TestingSplitter[1].Replace(">", ""));
+                                        ReadXmlChildrenInstalls.Add(TextSplit[1].Replace(">", ""));
                                     }
                                 }
                             }
@@ -3990,18 +3980,18 @@ namespace VeltaRo
         {
             // Entry 0 is the empty text of the <InstalledFiles> line; the date is entry 1.
             DateInstalled.Content = ReadXmlChildrenInstalls[1];
-            String WordImpossiblityComp = "";
+            String LastNodeName = "";
             int WordCounter = 0;
             foreach (String NodeName in ReadXmlParentInstalls)
             {
-                if (NodeName != "" && NodeName != WordImpossiblityComp && NodeName != "InstalledFiles"
+                if (NodeName != "" && NodeName != LastNodeName && NodeName != "InstalledFiles"
                     && !NodeName.Contains("Date"))
                 {
                     if (WordCounter > 1)
                     {
                         NumberOfParents.Add(WordCounter);
                     }
-                    WordImpossiblityComp = NodeName;
+                    LastNodeName = NodeName;
                     WordCounter = 0;
                 }
                 else
@@ -4010,7 +4000,7 @@ namespace VeltaRo
                 }
             }
 
-            WordImpossiblityComp = "";
+            LastNodeName = "";
             int CounterLimit = 0;
             int CounterLimit2 = 0;
             // The lines ReadInstallFilesXML took the parent names from, in the same order.
@@ -4018,20 +4008,20 @@ namespace VeltaRo
             
             foreach (String AnotherName in ReadXmlParentInstalls)
             {
-                if (AnotherName != "" && AnotherName != WordImpossiblityComp
+                if (AnotherName != "" && AnotherName != LastNodeName
                         && !AnotherName.Contains("Date") && !AnotherName.Contains("InstalledFiles"))
                 {
-                    WordImpossiblityComp = AnotherName;
+                    LastNodeName = AnotherName;
                     StackPanel StackCounters = new StackPanel();
-                    String[] SplitterTest = WordImpossiblityComp.Split('\\');
-                    int LastItem = SplitterTest.Length - 1;
+                    String[] PathParts = LastNodeName.Split('\\');
+                    int LastItem = PathParts.Length - 1;
 
                     int Index = 0;
                     int Index2 = 0;
                     // A record holds each folder as the text that follows the tag of parent
                     // CounterLimit2, before any FileInstalled; it heads the folder's labels.
                     String HeadName = ParentLines[CounterLimit2].Split('>')[1].Split('<')[0];
-                    foreach (String Item in SplitterTest)
+                    foreach (String Item in PathParts)
                     {
                         Index++;
                         if (Item == "Grand Theft Auto V")
@@ -4042,7 +4032,7 @@ namespace VeltaRo
                                 if (HeadName != "")
                                 {
                                     HeadName = HeadName + "\\" +
-                                    SplitterTest[Index2];
+                                    PathParts[Index2];
                                 }
                                 else
                                 {
@@ -4062,17 +4052,16 @@ namespace VeltaRo
                     };
                     StackCounters.Children.Add(HeadLabel);
 
-                    int TestingBooleanVarName = 0;
+                    int ChildIndex = 0;
 
-                    int TestCounter = 0;
-                    int CounterOfWordTest = CounterLimit2;
+                    int LabelCounter = CounterLimit2;
 
                     foreach (String NodeFileName in ReadXmlChildrenInstalls)
                     {
-                        if (TestingBooleanVarName > 1 && NodeFileName != "")
+                        if (ChildIndex > 1 && NodeFileName != "")
                         {
 
-                            while (CounterLimit2 < NumberOfParents.Count && CounterOfWordTest < NumberOfParents[CounterLimit2])
+                            while (CounterLimit2 < NumberOfParents.Count && LabelCounter < NumberOfParents[CounterLimit2])
                             {
                                 Label NodeLabel = new Label()
                                 {
@@ -4083,11 +4072,11 @@ namespace VeltaRo
                                 };
                                 StackCounters.Children.Add(NodeLabel);
 
-                                CounterOfWordTest = CounterOfWordTest + 1;
+                                LabelCounter = LabelCounter + 1;
                             }
 
                         }
-                        TestingBooleanVarName++;
+                        ChildIndex++;
 
                     }
 
@@ -4212,18 +4201,18 @@ namespace VeltaRo
 
         private void DisableCheckboxBtn_Checked(object sender, RoutedEventArgs e)
         {
-            CheckBox TestPluginNameToCallout = sender as CheckBox;
+            CheckBox CalloutCheckboxClicked = sender as CheckBox;
             string PluginName = "";
             // Checked means the file is still enabled: "XCheckbox" maps to "X.dll", which then
             // gets ".disable" appended. Unchecked maps to "X.dll.disable", which loses the suffix.
             // When the expected file is not there, nothing happens.
-            if (TestPluginNameToCallout.IsChecked == true)
+            if (CalloutCheckboxClicked.IsChecked == true)
             {
-                PluginName = TestPluginNameToCallout.Name.Replace("Checkbox", ".dll");
+                PluginName = CalloutCheckboxClicked.Name.Replace("Checkbox", ".dll");
             }
             else
             {
-                PluginName = TestPluginNameToCallout.Name.Replace("Checkbox", ".dll.disable");
+                PluginName = CalloutCheckboxClicked.Name.Replace("Checkbox", ".dll.disable");
             }
             if (PluginName.Contains("SPACE"))
             {
@@ -4248,17 +4237,17 @@ namespace VeltaRo
 
         private void DisablePluginCheckboxBtn_Checked(object sender, RoutedEventArgs e)
         {
-            CheckBox TestPluginName = sender as CheckBox;
+            CheckBox PluginCheckboxClicked = sender as CheckBox;
             string PluginName = "";
             // Same mapping as DisableCheckboxBtn_Checked, but applied under
             // RagePluginHookPluginsDirectory.
-            if (TestPluginName.IsChecked == true)
+            if (PluginCheckboxClicked.IsChecked == true)
             {
-                PluginName = TestPluginName.Name.Replace("Checkbox", ".dll");
+                PluginName = PluginCheckboxClicked.Name.Replace("Checkbox", ".dll");
             }
             else
             {
-                PluginName = TestPluginName.Name.Replace("Checkbox", ".dll.disable");
+                PluginName = PluginCheckboxClicked.Name.Replace("Checkbox", ".dll.disable");
             }
             if (PluginName.Contains("SPACE"))
             {

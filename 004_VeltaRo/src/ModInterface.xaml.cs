@@ -218,18 +218,18 @@ namespace VeltaRo
                 VeltaRo_Globals.AssortedCalloutsSubClicked = false;
                 // The title is set before the search because SearchIniFile matches file names
                 // against it.
-                TestSectionSearch();
+                SectionSearch();
 
 
             }
             else
             {
                 VeltaRo_Globals.ModInterfaceScreenCode = "Other";
-                // No flag is cleared on this path. The title must be set before TestSectionSearch
+                // No flag is cleared on this path. The title must be set before SectionSearch
                 // for the same reason as above.
                 GetTitleName.Content = VeltaRo_Globals.ModInterfaceLabelName;
                 AssortedSubSelected.Visibility = Visibility.Visible;
-                TestSectionSearch();
+                SectionSearch();
             }
 
             // Runs after the screen code is set, because it reads that code to load files and
@@ -1347,7 +1347,7 @@ namespace VeltaRo
         string UpperCaseSplitter = "";
         string[] Args = null;
         /// <summary>
-        /// True once the editor panels exist, so TestSectionSearch builds them only once.
+        /// True once the editor panels exist, so SectionSearch builds them only once.
         /// </summary>
         bool IsDetectingChanges = false;
         /// <summary>
@@ -1365,7 +1365,7 @@ namespace VeltaRo
         /// Builds the editor panels only on the first call; later calls just refresh the parsed
         /// lists, so panels are never added twice to PluginIniFileViewer.
         /// </summary>
-        private void TestSectionSearch()
+        private void SectionSearch()
         {
             if (IsDetectingChanges == false)
             {
@@ -1393,14 +1393,14 @@ namespace VeltaRo
                 IniFileName.Clear();
                 // Every file in the callout directory is a candidate. GetFiles throws if the
                 // directory is missing, and the catch below reports that.
-                string[] IntiFiles = Directory.GetFiles(VeltaRo_Globals.LSPDFRCalloutDirectory);
+                string[] IniFiles = Directory.GetFiles(VeltaRo_Globals.LSPDFRCalloutDirectory);
                 string GoodIniFile = "";
                 // Matching is driven by the window title, so PluginSelected must set GetTitleName
                 // before calling this. A null title makes ToString throw, which ends in the catch.
                 string GetCalloutSectionLabel = GetTitleName.Content.ToString();
 
 
-                foreach (string ValidateIniFilesName in IntiFiles)
+                foreach (string ValidateIniFilesName in IniFiles)
                 {
                     // Only the file name is split, so pieces of the folders, such as a drive
                     // letter, take no part in the match below.
@@ -2090,12 +2090,12 @@ namespace VeltaRo
                                             // the first box not yet written.
                                             foreach (TextBox WantedTextBox in UI.Children)
                                             {
-                                                int Indexage = UI.Children.IndexOf(WantedTextBox);
-                                                string KeySearchedInline = GetKeys[Indexage];
+                                                int BoxIndex = UI.Children.IndexOf(WantedTextBox);
+                                                string KeySearchedInline = GetKeys[BoxIndex];
                                                 // A section writes at most as many boxes as it has
                                                 // counted keys; boxes of earlier sections and of
                                                 // later ones are passed over.
-                                                if (Indexage == NumOfChildrenTextBoxes && ChildTextBoxCurrentChildIndex < System.Convert.ToInt32(GetAlignKeysSections[IndexSectionNum]))
+                                                if (BoxIndex == NumOfChildrenTextBoxes && ChildTextBoxCurrentChildIndex < System.Convert.ToInt32(GetAlignKeysSections[IndexSectionNum]))
                                                 {
                                                     // A key that is not in this section ends its
                                                     // writes and is left for the next section.
