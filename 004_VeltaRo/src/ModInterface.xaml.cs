@@ -393,7 +393,7 @@ namespace VeltaRo
                         LSPDFEditMain.Background = Brushes.White;
                         MainIniLbl.Content = "Editing INI File";
                         PreloadAllModels.IsEnabled = true;
-                        CalloutMutliplier.IsEnabled = true;
+                        CalloutMultiplier.IsEnabled = true;
                         IntervalMultiplier.IsEnabled = true;
                         MaxNumberOfEvents.IsEnabled = true;
                         CopsCanCommandeerVehicles.IsEnabled = true;
@@ -404,7 +404,7 @@ namespace VeltaRo
                         LSPDFEditMain.Background = Brushes.Transparent;
                         MainIniLbl.Content = "Edit INI File";
                         PreloadAllModels.IsEnabled = false;
-                        CalloutMutliplier.IsEnabled = false;
+                        CalloutMultiplier.IsEnabled = false;
                         IntervalMultiplier.IsEnabled = false;
                         MaxNumberOfEvents.IsEnabled = false;
                         CopsCanCommandeerVehicles.IsEnabled = false;
@@ -417,8 +417,8 @@ namespace VeltaRo
                     IniFile MainIniFile = new IniFile(VeltaRo_Globals.LSPDFRMainIni);
                     MainIniFile.Write("Main.PreloadAllModels", PreloadAllModels.Text, "Section");
                     PreloadAllModelsINIChange = PreloadAllModels.Text;
-                    MainIniFile.Write("Callouts.Multiplier", CalloutMutliplier.Text, "Section");
-                    CalloutMultiplierINIChange = CalloutMutliplier.Text;
+                    MainIniFile.Write("Callouts.Multiplier", CalloutMultiplier.Text, "Section");
+                    CalloutMultiplierINIChange = CalloutMultiplier.Text;
                     MainIniFile.Write("WorldEvents.IntervalMultiplier", IntervalMultiplier.Text, "Section");
                     IntervalMultiplierINIChange = IntervalMultiplier.Text;
                     MainIniFile.Write("WorldEvents.MaxNumberOfEvents", MaxNumberOfEvents.Text, "Section");
@@ -732,7 +732,7 @@ namespace VeltaRo
                     // Baselines hold the values as read; DetectSaveBtnEnabled compares the boxes
                     // against them.
                     PreloadAllModelsINIChange = PreloadAllModelsIni;
-                    CalloutMutliplier.Text = CalloutMultiplierIni;
+                    CalloutMultiplier.Text = CalloutMultiplierIni;
                     CalloutMultiplierINIChange = CalloutMultiplierIni;
                     IntervalMultiplier.Text = IntervalMultiplierIni;
                     IntervalMultiplierINIChange = IntervalMultiplierIni;
@@ -1105,7 +1105,7 @@ namespace VeltaRo
         /// </summary>
         private void DetectSaveBtnEnabled()
         {
-            if (PreloadAllModels.Text == PreloadAllModelsINIChange && CalloutMutliplier.Text == CalloutMultiplierINIChange &&
+            if (PreloadAllModels.Text == PreloadAllModelsINIChange && CalloutMultiplier.Text == CalloutMultiplierINIChange &&
                IntervalMultiplier.Text == IntervalMultiplierINIChange && MaxNumberOfEvents.Text == MaxNumberOfEventsINIChange && CopsCanCommandeerVehicles.Text == CopsCanCommandeerVehiclesINIChange)
             {
                 LSPDFSaveMain.IsEnabled = false;
@@ -1174,8 +1174,7 @@ namespace VeltaRo
 
         /// <summary>
         /// Shared by the lspdfr.ini, keys.ini and AssortedCallouts.ini boxes. Names without a case
-        /// leave txtSource unchanged. Case labels must equal the x:Name values exactly,
-        /// CalloutMutliplier included.
+        /// leave txtSource unchanged. Case labels must equal the x:Name values exactly.
         /// </summary>
         private void MainINITextTips_MouseEnter(object sender, MouseEventArgs e)
         {
@@ -1187,7 +1186,7 @@ namespace VeltaRo
                 case "PreloadAllModels":
                     txtSource.Text = "Must be true or false.";
                     break;
-                case "CalloutMutliplier":
+                case "CalloutMultiplier":
                     txtSource.Text = "250 is default. The higher the more likely a callout to occur.";
                     break;
                 case "IntervalMultiplier":
