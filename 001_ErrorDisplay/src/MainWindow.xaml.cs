@@ -37,14 +37,14 @@ namespace ErrorDisplay
         /// <summary>
         /// LabelContent resets this to 5 each time a timed notice starts.
         /// </summary>
-        int NotifyThreeSeconds = 5;
+        int NotifySeconds = 5;
 
         DispatcherTimer QueueChecker = new DispatcherTimer();
         /// <summary>
         /// It counts down once per second and starts again with each queued message, so a notice
         /// without buttons stays about 31 seconds before the next queued message or the close.
         /// </summary>
-        int QueueCheckerseconds = 30;
+        int QueueCheckerSeconds = 30;
 
         public MainWindow()
         {      
@@ -87,7 +87,7 @@ namespace ErrorDisplay
         /// </summary>
         private void SetClockTick()
         {
-            NotifyOffTimer.Tick += new EventHandler(NotifyOFf_Timer);
+            NotifyOffTimer.Tick += new EventHandler(NotifyOff_Timer);
             NotifyOffTimer.Interval = new TimeSpan(0, 0, 1);
             QueueChecker.Tick += new EventHandler(Queue_Timer);
             QueueChecker.Interval = new TimeSpan(0, 0, 1);
@@ -215,7 +215,7 @@ namespace ErrorDisplay
                 if (ErrorDisplayGlobals.IsTimerStart)
                 {
                     ErrorDisplayGlobals.CurrentlyDisplaying = true;
-                    NotifyThreeSeconds = 5;
+                    NotifySeconds = 5;
                     NotifyOffTimer.Start();
                 }
             }
@@ -235,14 +235,14 @@ namespace ErrorDisplay
         }
 
         //Shuts off the Notification Message
-        private void NotifyOFf_Timer(object sender, EventArgs e)
+        private void NotifyOff_Timer(object sender, EventArgs e)
         {
             // The count is shown before it is decremented, so the label reads 5 down to 0. The
             // tick after that closes the window or advances the queue, about six seconds after
             // start.
-            ErrorOrNotToError.Content = "Just to let you know... " + NotifyThreeSeconds.ToString();
+            ErrorOrNotToError.Content = "Just to let you know... " + NotifySeconds.ToString();
 
-            if (NotifyThreeSeconds == 0 || NotifyThreeSeconds < 0)
+            if (NotifySeconds == 0 || NotifySeconds < 0)
             {
                 // A queued message replaces this notice instead of letting the window close.
                 if (ErrorDisplayGlobals.QueueList.Count > 0)
@@ -257,7 +257,7 @@ namespace ErrorDisplay
             }
             else
             {
-                NotifyThreeSeconds--;
+                NotifySeconds--;
             }
         }
 
@@ -267,7 +267,7 @@ namespace ErrorDisplay
             // Once the count is at zero, a notice gives way to the next queued message, or the
             // window closes when the queue is empty. An error or install question waits for its
             // button.
-            if (QueueCheckerseconds == 0 || QueueCheckerseconds < 0)
+            if (QueueCheckerSeconds == 0 || QueueCheckerSeconds < 0)
             {
                 if (ErrorDisplayGlobals.IsMessageError || ErrorDisplayGlobals.IsInstallNotification)
                 {
@@ -284,7 +284,7 @@ namespace ErrorDisplay
             }
             else
             {
-                QueueCheckerseconds--;
+                QueueCheckerSeconds--;
             }
         }
         //Update the Queue
@@ -294,7 +294,7 @@ namespace ErrorDisplay
             // advance the next message. LabelContent restarts it if needed, and the queue check
             // waits its full count again.
             NotifyOffTimer.Stop();
-            QueueCheckerseconds = 30;
+            QueueCheckerSeconds = 30;
 
             if (ErrorDisplayGlobals.QueueList.Count > 0)
             {

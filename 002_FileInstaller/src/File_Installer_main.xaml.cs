@@ -94,8 +94,6 @@ namespace File_Installer
             {
                 string[] arrayPaths = (string[])e.Data.GetData(DataFormats.FileDrop);
 
-                int i = 0;
-
                 // Dropped files are placed under Testing in the application folder, which is
                 // created first if missing.
                 string MainDirectory = AppDomain.CurrentDomain.BaseDirectory + @"Testing\";
@@ -104,17 +102,11 @@ namespace File_Installer
                     Directory.CreateDirectory(MainDirectory);
                 }
 
-                foreach (var item in arrayPaths)
+                foreach (string SourcePath in arrayPaths)
                 {
-                    string SourcePath = arrayPaths[i];
-
                     string filename = System.IO.Path.GetFileName(SourcePath);
                     string destFile = MainDirectory + filename;
                     File.Copy(SourcePath, destFile, true);
-
-                    SourcePath = System.IO.Path.GetFileName(SourcePath);
-                    i++;
-                    
                 }
             }
 

@@ -112,9 +112,9 @@ namespace ValreBex
                     // exist yet still passes, and InstallFiles creates it later. For example,
                     // "C:\Games\<name>\" is checked as "C:\Games\". Without the trailing backslash
                     // nothing is removed, and the full path must already exist.
-                    string folderLocation2 = InstallLocation.Text.Replace("Brinotia Modder\\", "");
+                    string ParentLocation = InstallLocation.Text.Replace("Brinotia Modder\\", "");
 
-                    if (System.IO.Directory.Exists(folderLocation2))
+                    if (System.IO.Directory.Exists(ParentLocation))
                     {
                         HMInstaller_Globals.DesiredInstallLocation = InstallLocation.Text;
                         NextSelection.IsEnabled = true;
@@ -295,9 +295,9 @@ namespace ValreBex
             {
                 if (InstallLocation.Text != null && InstallLocation.Text != "")
                 {
-                    string folderLocation2 = InstallLocation.Text.Replace("Brinotia Modder\\", "");
+                    string ParentLocation = InstallLocation.Text.Replace("Brinotia Modder\\", "");
 
-                    if (System.IO.Directory.Exists(folderLocation2))
+                    if (System.IO.Directory.Exists(ParentLocation))
                     {
                         HMInstaller_Globals.DesiredInstallLocation = InstallLocation.Text;
                         // A valid location moves on to the terms step just as Next does.
@@ -321,9 +321,9 @@ namespace ValreBex
            // As with Browse, Next is enabled only while the parent folder exists.
            if(InstallLocation.Text != null && InstallLocation.Text != "")
             {
-                string folderLocation2 = InstallLocation.Text.Replace("Brinotia Modder\\", "");
+                string ParentLocation = InstallLocation.Text.Replace("Brinotia Modder\\", "");
 
-                if (System.IO.Directory.Exists(folderLocation2))
+                if (System.IO.Directory.Exists(ParentLocation))
                 {
                     HMInstaller_Globals.DesiredInstallLocation = InstallLocation.Text;
                     NextSelection.IsEnabled = true;
@@ -485,7 +485,7 @@ namespace ValreBex
         }
         void CreateDesktopShort()
         {
-            object shDesktop = (object)"Desktop";
+            object shDesktop = "Desktop";
             IWshRuntimeLibrary.WshShell shell = new IWshRuntimeLibrary.WshShell();
             // "Desktop" is the WSH special-folder name. It is passed as a ref object because the
             // COM interop signature requires it.
