@@ -1317,7 +1317,7 @@ namespace VeltaRo
         {
             if (PossibleIssuesTxt != null)
             {
-                txtSource.Text = (string)PossibleIssuesTxt;
+                txtSource.Text = PossibleIssuesTxt;
             }
         }
 
@@ -2094,7 +2094,7 @@ namespace VeltaRo
                                                 // A section writes at most as many boxes as it has
                                                 // counted keys; boxes of earlier sections and of
                                                 // later ones are passed over.
-                                                if (BoxIndex == NumOfChildrenTextBoxes && ChildTextBoxCurrentChildIndex < System.Convert.ToInt32(GetAlignKeysSections[IndexSectionNum]))
+                                                if (BoxIndex == NumOfChildrenTextBoxes && ChildTextBoxCurrentChildIndex < GetAlignKeysSections[IndexSectionNum])
                                                 {
                                                     // A key that is not in this section ends its
                                                     // writes and is left for the next section.
