@@ -895,9 +895,9 @@ namespace VeltaRo
                 while (FilesInFolder > i)
                 {
                     String GetFileName = GetModFileCurrentToInstall[FileIndex];
-                    String[] SeperateCurrentFile = GetModFileCurrentToInstall[FileIndex].Split('\\');
-                    int NumSF = SeperateCurrentFile.Length - 1;
-                    String FileName = SeperateCurrentFile[NumSF];
+                    String[] CurrentFileParts = GetModFileCurrentToInstall[FileIndex].Split('\\');
+                    int LastIndex = CurrentFileParts.Length - 1;
+                    String FileName = CurrentFileParts[LastIndex];
                     writer.WriteStartElement(Mod);
                     writer.WriteString(FileName);
                     writer.WriteEndElement();
@@ -3529,9 +3529,9 @@ namespace VeltaRo
                     while (FilesInFolder > i)
                     {
                         String GetFileName = GetModFileCurrentToInstall[FileIndex];
-                        String[] SeperateCurrentFile = GetModFileCurrentToInstall[FileIndex].Split('\\');
-                        int NumSF = SeperateCurrentFile.Length - 1;
-                        String FileName = Mod + @"\" + SeperateCurrentFile[NumSF];
+                        String[] CurrentFileParts = GetModFileCurrentToInstall[FileIndex].Split('\\');
+                        int LastIndex = CurrentFileParts.Length - 1;
+                        String FileName = Mod + @"\" + CurrentFileParts[LastIndex];
                         // The copy overwrites an existing file of the same name. Files copied
                         // before an exception stay where they are; the catch only posts
                         // StatusError.
