@@ -3932,28 +3932,28 @@ namespace VeltaRo
                         Counter++;
                     }
 
-                    foreach (String line1 in ReadXmlParentInstallsLines)
+                    foreach (String RecordLine in ReadXmlParentInstallsLines)
                     {
                         // The file is parsed by text, not as XML. "
                         // <DirectoryInstall0>C:\Mods</DirectoryInstall0>" gives the parent name "
                         // DirectoryInstall0" with its indentation kept. Lines containing '?' are
                         // skipped, which drops the declaration.
-                        if (line1.Contains("<") && line1.Contains(">") && !line1.Contains("?"))
+                        if (RecordLine.Contains("<") && RecordLine.Contains(">") && !RecordLine.Contains("?"))
                         {
-                            String[] TagSplit = line1.Split('>');
+                            String[] TagSplit = RecordLine.Split('>');
                             ReadXmlParentInstalls.Add(TagSplit[0].Replace("<", ""));
                         }
                     }
 
                     // Create Grid
-                    foreach (String line1 in ReadXmlParentInstallsLines)
+                    foreach (String RecordLine in ReadXmlParentInstallsLines)
                     {
-                        if (line1.Contains("<") && line1.Contains(">") && !line1.Contains("?"))
+                        if (RecordLine.Contains("<") && RecordLine.Contains(">") && !RecordLine.Contains("?"))
                         {
                             // For the same line this adds "C:\Mods" and, from the closing tag, an
                             // empty string. A tag-only line such as "<InstalledFiles>" adds just
                             // an empty string.
-                            String[] TagSplit = line1.Split('<');
+                            String[] TagSplit = RecordLine.Split('<');
                             foreach (String Trimmed in TagSplit)
                             {
                                 if (Trimmed != null && Trimmed != "")
@@ -4001,8 +4001,7 @@ namespace VeltaRo
             }
 
             LastNodeName = "";
-            int CounterLimit = 0;
-            int CounterLimit2 = 0;
+            int ParentIndex = 0;
             // The lines ReadInstallFilesXML took the parent names from, in the same order.
             List<String> ParentLines = ReadXmlParentInstallsLines.Where(Line => Line.Contains("<") && Line.Contains(">") && !Line.Contains("?")).ToList();
             
@@ -4017,28 +4016,28 @@ namespace VeltaRo
                     int LastItem = PathParts.Length - 1;
 
                     int Index = 0;
-                    int Index2 = 0;
+                    int PieceIndex = 0;
                     // A record holds each folder as the text that follows the tag of parent
-                    // CounterLimit2, before any FileInstalled; it heads the folder's labels.
-                    String HeadName = ParentLines[CounterLimit2].Split('>')[1].Split('<')[0];
+                    // ParentIndex, before any FileInstalled; it heads the folder's labels.
+                    String HeadName = ParentLines[ParentIndex].Split('>')[1].Split('<')[0];
                     foreach (String Item in PathParts)
                     {
                         Index++;
                         if (Item == "Grand Theft Auto V")
                         {
-                            Index2 = Index;
-                            while (Index2 < LastItem)
+                            PieceIndex = Index;
+                            while (PieceIndex < LastItem)
                             {
                                 if (HeadName != "")
                                 {
                                     HeadName = HeadName + "\\" +
-                                    PathParts[Index2];
+                                    PathParts[PieceIndex];
                                 }
                                 else
                                 {
                                     HeadName = Item;
                                 }
-                                Index2 = Index2 + 1;
+                                PieceIndex = PieceIndex + 1;
                             }
                         }
                     }
@@ -4054,14 +4053,14 @@ namespace VeltaRo
 
                     int ChildIndex = 0;
 
-                    int LabelCounter = CounterLimit2;
+                    int LabelCounter = ParentIndex;
 
                     foreach (String NodeFileName in ReadXmlChildrenInstalls)
                     {
                         if (ChildIndex > 1 && NodeFileName != "")
                         {
 
-                            while (CounterLimit2 < NumberOfParents.Count && LabelCounter < NumberOfParents[CounterLimit2])
+                            while (ParentIndex < NumberOfParents.Count && LabelCounter < NumberOfParents[ParentIndex])
                             {
                                 Label NodeLabel = new Label()
                                 {
@@ -4081,11 +4080,10 @@ namespace VeltaRo
                     }
 
                     InstalledFiles.Children.Add(StackCounters);
-                    CounterLimit++;
                 }
                 //Rest the Counter
                 
-                CounterLimit2++;
+                ParentIndex++;
             }
         }
 
