@@ -1810,7 +1810,6 @@ namespace VeltaRo
             if (VeltaRo_Globals.GetCurrentGTAVDirectory != null && VeltaRo_Globals.GetCurrentGTAVDirectory != "N/A")
             {
                 int Min = 0;
-                int Max = 17;
                 VeltaRo_Globals.GTAFileCounter(Min);
                 NumberOfFiles.Content = VeltaRo_Globals.GetNumOfGTAVFiles.ToString() + "/" + VeltaRo_Globals.ExpectedNumberOfGTAFiles.ToString();
                 StringBuilder TabMissingfiles = new StringBuilder();
@@ -1836,7 +1835,6 @@ namespace VeltaRo
             if (VeltaRo_Globals.GetCurrentOpenIVLocation != null && VeltaRo_Globals.GetCurrentOpenIVLocation != "N/A")
             {
                 int Min = 0;
-                int Max = 12;
                 VeltaRo_Globals.OpenIVFileCounter(Min);
                 OpenIVFileCount.Content = VeltaRo_Globals.GetNumOfOpenIVFiles.ToString() + "/" + VeltaRo_Globals.ExpectedNumberOfOpenIVFiles.ToString();
                 StringBuilder TabMissingfiles = new StringBuilder();
@@ -1866,7 +1864,6 @@ namespace VeltaRo
             if (VeltaRo_Globals.GetCurrentRagePluginHookLocation != null && VeltaRo_Globals.GetCurrentRagePluginHookLocation != "N/A")
             {
                 int Min = 0;
-                int Max = 60;
                 VeltaRo_Globals.RagePluginHookFileCounter(Min);
                 RPHFileCount.Content = VeltaRo_Globals.GetNumOfRagePluginHookFiles.ToString() + "/" + VeltaRo_Globals.ExpectedNumberOfRagePluginHookFiles.ToString();
                 StringBuilder TabMissingfiles = new StringBuilder();
@@ -1897,7 +1894,6 @@ namespace VeltaRo
             if (VeltaRo_Globals.GetCurrentGTAVDirectory != null && VeltaRo_Globals.GetCurrentGTAVDirectory != "N/A")
             {
                 int Min = 0;
-                int Max = 2;
                 // ScriptHookV and LSPDFR are counted only when the GTA V directory is set. The
                 // check is gated on that directory, not on their own stored locations.
                 VeltaRo_Globals.ScriptHookVFileCounter(Min);
@@ -1940,7 +1936,6 @@ namespace VeltaRo
             if (VeltaRo_Globals.GetCurrentGTAVDirectory != null && VeltaRo_Globals.GetCurrentGTAVDirectory != "N/A")
             {
                 int Min = 0;
-                int Max = 25;
                 VeltaRo_Globals.LSPDFRFileCounter(Min);
                 LSPDFRFileCount.Content = VeltaRo_Globals.GetNumOfLSPDFRFiles.ToString() + "/" + VeltaRo_Globals.ExpectedNumberOfLSPDFRFiles.ToString();
                 StringBuilder TabMissingfiles = new StringBuilder();

@@ -1219,7 +1219,7 @@ namespace VeltaRo
             TextBox UIElement = sender as TextBox;
             getName = UIElement.Name;
             textboxvalue = UIElement.Text;
-            bool Enemy = false;
+            bool KnownKey = false;
             // Conflict state is reset on every change, so it reflects only the latest edit.
             KeyBindCounter = 0;
             ConflictingKeyBindings = false;
@@ -1231,7 +1231,7 @@ namespace VeltaRo
             {
                 if (textboxvalue == Alphabet)
                 {
-                    Enemy = true;
+                    KnownKey = true;
                 }
             }
 
@@ -1240,7 +1240,7 @@ namespace VeltaRo
             {
                 if (textboxvalue == ButtonType)
                 {
-                    Enemy = true;
+                    KnownKey = true;
                 }
             }
 
@@ -1253,11 +1253,11 @@ namespace VeltaRo
                 {
                     // Each primary key is joined with the edited modifier alone.
                     textboxvalue = ListUI.Text + UIElement.Text;
-                    foreach (string UI in CheckerStrings)
+                    foreach (string CheckerString in CheckerStrings)
                     {
-                        if (textboxvalue == UI)
+                        if (textboxvalue == CheckerString)
                         {
-                            KeysConflicting.Add(ListUI.Name + ": " + UI);
+                            KeysConflicting.Add(ListUI.Name + ": " + CheckerString);
                             KeyBindCounter++;
                         }
                     }
@@ -1277,7 +1277,7 @@ namespace VeltaRo
                         }
                         // A conflict overrides the known-key result, so the edited box is drawn
                         // red.
-                        Enemy = false;
+                        KnownKey = false;
                         // Stored for PossibleIssues_MouseEnter, one line per matching entry in the
                         // form "name: binding".
                         PossibleIssuesTxt = Builder.ToString();
@@ -1295,7 +1295,7 @@ namespace VeltaRo
 
             }
 
-            if (!Enemy)
+            if (!KnownKey)
             {
                 UIElement.Foreground = Brushes.Red;
             }
@@ -1947,16 +1947,16 @@ namespace VeltaRo
                 TextBox UIName = sender as TextBox;
                 // Stripping "TextBox" leaves the panel index and the position: "TextBox0_3" gives
                 // "0_3".
-                string PluginWell = UIName.Name.Replace("TextBox", "");
+                string BoxSuffix = UIName.Name.Replace("TextBox", "");
 
                 // Kept for ResetSaveButton, which resets the panel of the last edited box.
-                GetTextboxName = PluginWell;
+                GetTextboxName = BoxSuffix;
                 int GetArrayNum = 0;
                 foreach (StackPanel UI2 in PluginIniFileViewer.Children)
                 {
                     string GetStackPanelName = UI2.Name.Replace("Extension", "");
                     // The panel index is the part before "_".
-                    if (GetStackPanelName == PluginWell.Split('_')[0])
+                    if (GetStackPanelName == BoxSuffix.Split('_')[0])
                     {
                         foreach (StackPanel UI in UI2.Children)
                         {
